@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+internal class LiteralsJury
+{
+    internal static Dictionary<string, int> Lookup;
+}

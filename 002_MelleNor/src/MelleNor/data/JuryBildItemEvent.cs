@@ -1,0 +1,4 @@
+namespace MelleNor.forms
+{
+    public delegate void BildItemEventhandler(JuryBildelement sender, JuryBildItemEvent ev);
+}

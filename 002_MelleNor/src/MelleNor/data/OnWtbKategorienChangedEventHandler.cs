@@ -1,0 +1,4 @@
+namespace MelleNor.data
+{
+    public delegate void OnWtbKategorienChangedEventHandler(object sender);
+}

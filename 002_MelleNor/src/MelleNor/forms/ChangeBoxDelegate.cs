@@ -1,0 +1,4 @@
+namespace MelleNor.forms
+{
+    internal delegate void ChangeBoxDelegate(int index, int value);
+}

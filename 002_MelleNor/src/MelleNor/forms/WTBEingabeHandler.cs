@@ -1,0 +1,6 @@
+using TALDENOWettbewerb.data;
+
+namespace MelleNor.data
+{
+    public delegate void WTBEingabeHandler(WTBEingabeEvent e);
+}

@@ -1,0 +1,4 @@
+namespace MelleNor.forms.sub
+{
+    internal delegate void ValuesChangedEventhandler();
+}
