@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using EvvaTor;
 using MelleNor.data;
-using TALDENOWettbewerb.Wettbewerb;
+using static TALDENOWettbewerb.Wettbewerb;
 
 namespace MelleNor.ausgaben
 {
