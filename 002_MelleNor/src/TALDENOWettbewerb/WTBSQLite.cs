@@ -50,7 +50,8 @@ namespace TALDENOWettbewerb
         }
 
         /// <summary>
-        /// Fuehrt ein SQL-Statement ohne Ergebnis aus
+        /// Fuehrt ein SQL-Statement ohne Ergebnis aus; die Verbindung bleibt offen
+        /// (z.B. für last_insert_rowid() in der folgenden Abfrage)
         /// </summary>
         public void executeCommand(string sql)
         {
@@ -74,7 +75,6 @@ namespace TALDENOWettbewerb
                     cmd.CommandText = "vacuum";
                     cmd.ExecuteNonQuery();
                 }
-                this.close();
             }
             catch (Exception ex)
             {

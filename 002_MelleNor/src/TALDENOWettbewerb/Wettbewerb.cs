@@ -25,6 +25,10 @@ namespace TALDENOWettbewerb
         }
 
         private List<WTBGruppe> wtbGruppen = new List<WTBGruppe>();
+        private EvvaTor.TALDENOData localTALDENO;
+        private WTBSQLite sqlite;
+        private string pfad = "";
+        private string zmode = "";
 
         public Wettbewerb()
         {
@@ -46,21 +50,89 @@ namespace TALDENOWettbewerb
         public List<WTBKategorie> Kategorien { get; set; } = new List<WTBKategorie>();
         public List<WTBPraemie> WtbPraemien { get; set; } = new List<WTBPraemie>();
 
-        public EvvaTor.TALDENOData LocalTALDENO { get { throw new NotImplementedException(); } }
-        public WTBSQLite Sqlite { get { throw new NotImplementedException(); } }
-        public string Pfad { get { throw new NotImplementedException(); } }
-        public string Bildpfad { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Autorendaten des Programms (nach dem Öffnen)
+        /// </summary>
+        public EvvaTor.TALDENOData LocalTALDENO { get { return localTALDENO; } }
 
         /// <summary>
-        /// öffnet den Wettbewerb im Ordner pfad (Bilder.db, Bilder) mit den Autorendaten taldeno
+        /// Bilddatenbank Bilder.db im Wettbewerbsordner (nach dem Öffnen)
         /// </summary>
-        public void oeffnen(string pfad, EvvaTor.TALDENOData taldeno) { throw new NotImplementedException(); }
+        public WTBSQLite Sqlite { get { return sqlite; } }
 
-        public void setZmode(string mode) { throw new NotImplementedException(); }
-        public WTBGruppe getGruppeByID(string id) { throw new NotImplementedException(); }
-        public WTBThema getThemaByID(string themaid) { throw new NotImplementedException(); }
-        public DataTable getBildByID(long bildid) { throw new NotImplementedException(); }
-        public DataTable getBilder(string where) { throw new NotImplementedException(); }
-        public void saveBild(WTBBild bild) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Wettbewerbsordner
+        /// </summary>
+        public string Pfad { get { return pfad; } }
+
+        /// <summary>
+        /// Ordner der Bilddateien
+        /// </summary>
+        public string Bildpfad { get { return pfad + "\\Bilder"; } }
+
+        /// <summary>
+        /// öffnet den Wettbewerb im Ordner pfad mit seiner Bilddatenbank und den Autorendaten;
+        /// fehlende Jury-Tabellen werden angelegt
+        /// </summary>
+        public void oeffnen(string pfad, EvvaTor.TALDENOData taldeno)
+        {
+            try
+            {
+                this.pfad = pfad;
+                this.localTALDENO = taldeno;
+                this.sqlite = new WTBSQLite(pfad + "\\Bilder.db");
+                sqlite.executeCommand("CREATE TABLE IF NOT EXISTS JURYGROUPS(JURY_ID integer PRIMARY KEY,JURY_GROUPID varchar(3),JURY_AUTGRP integer)");
+                sqlite.executeCommand("CREATE TABLE IF NOT EXISTS JURYLOOPS (LOOP_ID integer PRIMARY KEY,LOOP_NR integer, JURY_ID integer, LOOP_MIN_SUMME, LOOP_MIN_WERTUNG integer)");
+                sqlite.executeCommand("CREATE UNIQUE INDEX IF NOT EXISTS JURY_LOOP_NR on JURYLOOPS (JURY_ID, LOOP_NR)");
+                sqlite.executeCommand("CREATE TABLE IF NOT EXISTS WERTE(JURY_ID integer,LOOP_ID integer,BILD_ID integer,SUMME integer,WERTE varchar(256))");
+                sqlite.executeCommand("CREATE UNIQUE INDEX IF NOT EXISTS WERTE_ID on WERTE(JURY_ID, LOOP_ID, BILD_ID)");
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+        /// <summary>
+        /// Modus, nach dem die Anzahl der Werke gezählt wird (z.B. "Thema")
+        /// </summary>
+        public void setZmode(string mode)
+        {
+            this.zmode = mode;
+        }
+
+        public WTBGruppe getGruppeByID(string id)
+        {
+            return wtbGruppen.Find(delegate(WTBGruppe g) { return g.ID == id; });
+        }
+
+        public WTBThema getThemaByID(string themaid)
+        {
+            return Themen.Find(delegate(WTBThema t) { return t.ThemaID == themaid; });
+        }
+
+        /// <summary>
+        /// liefert die Zeile des Bildes aus BILDER
+        /// </summary>
+        public DataTable getBildByID(long bildid)
+        {
+            return sqlite.executeQuery("select * from BILDER where BILD_ID=" + bildid);
+        }
+
+        /// <summary>
+        /// liefert die Bilder zur Bedingung (z.B. "where BILD_GRUPPE_ID='A1'")
+        /// </summary>
+        public DataTable getBilder(string where)
+        {
+            return sqlite.executeQuery("select * from BILDER " + where);
+        }
+
+        /// <summary>
+        /// speichert Startnummer und Jurygruppe des Bildes
+        /// </summary>
+        public void saveBild(WTBBild bild)
+        {
+            sqlite.executeCommand("update BILDER set BILD_STARTNR=" + bild.StartNr + ", JURY_ID=" + bild.JuryID + " where BILD_ID=" + bild.ID);
+        }
     }
 }

@@ -657,7 +657,7 @@ namespace MelleNor.data
         {
             try
             {
-                string sql = "insert into JURYGROUPS (GROUP_ID, JURY_AUTGRP) VALUES (" + this.id + ",'" + sqlText(this.wtbGruppe.ID) + "' )";
+                string sql = "insert into JURYGROUPS (JURY_GROUPID, JURY_AUTGRP) VALUES ('" + sqlText(this.wtbGruppe.ID) + "', " + (int)this.autorgruppe + ")";
                 this.sqlite.executeCommand(sql);
                 //anschließend ID des neuen Eintrages holen
                 sql = "select last_insert_rowid() from JURYGROUPS";
