@@ -1,5 +1,12 @@
 using System;
+using System.IO;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using EvvaTor;
+using MelleNor.forms;
+using MelleNor.Properties;
+
+[assembly: InternalsVisibleTo("Tests")]
 
 namespace MelleNor
 {
@@ -9,7 +16,31 @@ namespace MelleNor
         static void Main()
         {
             Application.EnableVisualStyles();
-            throw new NotImplementedException();
+            Application.SetCompatibleTextRenderingDefault(false);
+            einstellungenSetzen(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+            Application.Run(new Hauptfenster(Settings.Default.AutorenDB));
+        }
+
+        /// <summary>
+        /// ergänzt leere Einstellungen mit Werten unter dem Dokumentenordner und übergibt sie an EvvaTor
+        /// </summary>
+        internal static void einstellungenSetzen(string dokumente)
+        {
+            Settings s = Settings.Default;
+            if (s.BSWDIR.Length == 0 || !Path.IsPathRooted(s.BSWDIR))
+                s.BSWDIR = dokumente + "\\TALDENO";
+            Directory.CreateDirectory(s.BSWDIR);
+            if (s.AutorenDB.Length == 0)
+                s.AutorenDB = s.BSWDIR + "\\Autoren.db";
+            if (s.ERRORLOG.Length == 0)
+                s.ERRORLOG = s.BSWDIR + "\\Fehlerprotokoll.txt";
+            if (s.LastDataImportPath.Length == 0)
+                s.LastDataImportPath = dokumente;
+
+            EvvaTorSettings.setTaldenoDir(s.BSWDIR);
+            EvvaTorSettings.setAutorenDB(s.AutorenDB);
+            EvvaTorSettings.setErrorlog(s.ERRORLOG);
+            EvvaTorSettings.setLastDataImportDir(s.LastDataImportPath);
         }
     }
 }
