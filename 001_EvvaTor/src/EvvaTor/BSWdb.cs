@@ -652,8 +652,8 @@ namespace EvvaTor
                                                         + sqlText(dr.ItemArray[14]) + "','"
                                                         + sqlText(dr.ItemArray[15]) + "','"
                                                         + sqlText(dr.ItemArray[16]) + "','"
-                                                        + aut_geburt + "','"
-                                                        + aut_change + "','0')";
+                                                        + aut_change + "','"
+                                                        + aut_geburt + "','0')";
           sqlite.executeCommand(sqlString1);
           sqlite.close();
         }
