@@ -1,13 +1,48 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using MelleNor.data;
 
 namespace MelleNor.ausgaben
 {
     /// <summary>
-    /// Liste der angenommenen Werke als CSV
+    /// Liste der angenommenen Werke (Werke mit einer Prämie) als CSV, nach Wettbewerbsgruppen, beste Werke zuerst
     /// </summary>
     class ExportAnnahmeliste
     {
-        public ExportAnnahmeliste(WTBStatistik data, string filename) { throw new NotImplementedException(); }
+        public ExportAnnahmeliste(WTBStatistik data, string filename)
+        {
+            FileStream stream = null;
+            StreamWriter sw = null;
+            try
+            {
+                stream = new FileStream(filename, FileMode.Create, FileAccess.Write);
+                sw = new StreamWriter(stream, System.Text.Encoding.GetEncoding(1252));
+                sw.WriteLine("Wettbewerbsgruppe;Jugend;Bildnr;Titel;Nummer;Autor;Bezirk;Gruppe;Summe;AZ;Auszeichnung;Datei");
+                foreach (List<WTBJuryGroup> gruppen in data.getJurygroupsSortByWTBGroup().Values)
+                {
+                    foreach (WTBJuryGroup gruppe in gruppen)
+                    {
+                        List<WTBStatistikWerk> liste = data.getWerkeByJurygroupID(gruppe.ID, true);
+                        liste.Sort(new WerkPunkteComparer(true));
+                        foreach (WTBStatistikWerk werk in liste)
+                        {
+                            sw.WriteLine(gruppe.WtbGruppe.WtbGruppennameLang + ";" + werk.Jugend + ";" + werk.Bildnummer + ";" + werk.Bildtitel + ";" + werk.TALDENONummer + ";" + werk.Autorname + ";" + werk.TALDENOBezirk + ";" + werk.TALDENOGruppe + ";" + werk.Summe + ";" + werk.PraemienWert + ";" + werk.Praemie + ";" + werk.Dateiname);
+                        }
+                    }
+                }
+                sw.Flush();
+                sw.Close();
+                stream.Close();
+                sw = null;
+                stream = null;
+            }
+            catch (Exception ex)
+            {
+                stream = null;
+                sw = null;
+                throw ex;
+            }
+        }
     }
 }
