@@ -41,37 +41,25 @@ namespace TALDENOWettbewerb
                 XmlElement liste = neu(root, "Themen");
                 foreach (WTBThema t in wtb.Themen)
                 {
-                    XmlElement e = neu(liste, "Thema");
-                    e.SetAttribute("ThemaID", t.ThemaID);
-                    e.SetAttribute("Thema", t.Thema);
-                    e.SetAttribute("Anzahl", XmlConvert.ToString(t.Anzahl));
+                    neu(liste, "Thema", "ThemaID", t.ThemaID, "Thema", t.Thema, "Anzahl", XmlConvert.ToString(t.Anzahl));
                 }
 
                 liste = neu(root, "Kategorien");
                 foreach (WTBKategorie k in wtb.Kategorien)
                 {
-                    XmlElement e = neu(liste, "Kategorie");
-                    e.SetAttribute("ID", k.ID);
-                    e.SetAttribute("Kategorie", k.Kategorie);
-                    e.SetAttribute("Datei", XmlConvert.ToString(k.Datei));
+                    neu(liste, "Kategorie", "ID", k.ID, "Kategorie", k.Kategorie, "Datei", XmlConvert.ToString(k.Datei));
                 }
 
                 liste = neu(root, "Praemien");
                 foreach (WTBPraemie p in wtb.WtbPraemien)
                 {
-                    XmlElement e = neu(liste, "Praemie");
-                    e.SetAttribute("ID", XmlConvert.ToString(p.ID));
-                    e.SetAttribute("Praemierung", p.Praemierung);
-                    e.SetAttribute("Wert", XmlConvert.ToString(p.Wert));
+                    neu(liste, "Praemie", "ID", XmlConvert.ToString(p.ID), "Praemierung", p.Praemierung, "Wert", XmlConvert.ToString(p.Wert));
                 }
 
                 liste = neu(root, "Gruppen");
                 foreach (WTBGruppe g in wtb.WtbGruppen)
                 {
-                    XmlElement e = neu(liste, "Gruppe");
-                    e.SetAttribute("ID", g.ID);
-                    e.SetAttribute("Name", g.Name);
-                    e.SetAttribute("ThemaID", g.ThemaID);
+                    XmlElement e = neu(liste, "Gruppe", "ID", g.ID, "Name", g.Name, "ThemaID", g.ThemaID);
                     foreach (string katid in g.KatIDs)
                     {
                         neu(e, "KatID").InnerText = katid;
@@ -146,9 +134,16 @@ namespace TALDENOWettbewerb
             }
         }
 
-        private XmlElement neu(XmlElement parent, string name)
+        /// <summary>
+        /// hängt an parent ein neues Element an; attribute sind Paare aus Name und Wert
+        /// </summary>
+        private XmlElement neu(XmlElement parent, string name, params string[] attribute)
         {
             XmlElement e = parent.OwnerDocument.CreateElement(name);
+            for (int i = 0; i < attribute.Length; i += 2)
+            {
+                e.SetAttribute(attribute[i], attribute[i + 1]);
+            }
             parent.AppendChild(e);
             return e;
         }
