@@ -322,7 +322,7 @@ namespace MelleNor.ausgaben
 
             try
             {
-                exportOrdner = "F:\\bufo2010\\web";
+                exportOrdner = TALDENODateiFunction.createExportFolder(wtb.Pfad, "Export", "Web");
                 this.createListen();
 
             }
