@@ -1,12 +1,9 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using EvvaTor;
 using MelleNor.forms;
 using MelleNor.Properties;
-
-[assembly: InternalsVisibleTo("Tests")]
 
 namespace MelleNor
 {

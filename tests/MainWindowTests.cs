@@ -1,0 +1,105 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EvvaTor;
+using MelleNor;
+using MelleNor.forms;
+using MelleNor.Properties;
+using Xunit;
+using static Tests.MemberExportZip;
+
+namespace Tests
+{
+    /// <summary>
+    /// Hauptfenster: Start, Autorendaten und Ausschreibung (ohne geöffneten Wettbewerb)
+    /// </summary>
+    public class MainWindowTests
+    {
+        internal static string NeuerOrdner()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "hf" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// ruft den Menüeintrag auf, wie der Benutzer ihn wählt (Texte ohne '&amp;')
+        /// </summary>
+        internal static void Menue(Hauptfenster hf, string menu, string eintrag)
+        {
+            ToolStripMenuItem m = hf.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text.Replace("&", "") == menu);
+            m.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text.Replace("&", "") == eintrag).PerformClick();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void Start_LegtEinstellungenUndAutorendatenbankAn()
+        {
+            string dir = NeuerOrdner();
+            Settings s = Settings.Default;
+            s.BSWDIR = "";
+            s.AutorenDB = "";
+            s.ERRORLOG = "";
+            Program.einstellungenSetzen(dir);
+            Assert.Equal(dir + "\\TALDENO\\Autoren.db", s.AutorenDB);
+            Assert.Equal(dir + "\\TALDENO\\Fehlerprotokoll.txt", s.ERRORLOG);
+            using (Hauptfenster hf = new Hauptfenster(s.AutorenDB))
+            {
+                Assert.True(File.Exists(Path.Combine(dir, "TALDENO", "Autoren.db")));
+                Assert.Same(hf.autorenBaum.Parent, hf.panelInhalt.Controls[0]);
+            }
+        }
+
+        [Fact]
+        public void J2_J3_ImportierteAutorenErscheinenInBaumUndListe()
+        {
+            string dir = NeuerOrdner();
+            DataTable land = Tabelle("land"), bezirk = Tabelle("bezirk"), gruppe = Tabelle("gruppe"), autor = Tabelle("autor");
+            Zeile(land, "LND_ID", "DE", "LND_NAME", "Deutschland");
+            Zeile(bezirk, "BEZ_ID", 11, "BEZ_LND_ID", "DE", "BEZ_NR", 5, "BEZ_NAME", "Nord");
+            Zeile(gruppe, "GRP_ID", 21, "GRP_BEZ_ID", 11, "GRP_NR", 3, "GRP_NAME", "Blende");
+            Zeile(gruppe, "GRP_ID", 22, "GRP_BEZ_ID", 11, "GRP_NR", 4, "GRP_NAME", "Linse");
+            Zeile(autor, "AUT_ID", 31, "AUT_GRP_ID", 21, "AUT_NR", 7, "AUT_NAME1", "Berger", "AUT_GEBURTSDATUM", "19700101");
+            Zeile(autor, "AUT_ID", 32, "AUT_GRP_ID", 22, "AUT_NR", 8, "AUT_NAME1", "Köhler", "AUT_GEBURTSDATUM", "19800101");
+            string zip = Schreiben(dir, land, bezirk, gruppe, autor);
+
+            using (Hauptfenster hf = new Hauptfenster(Path.Combine(dir, "autoren.db")))
+            {
+                hf.Show();
+                ImportTALDENODataForm import = hf.importiereAutorendaten(new[] { zip });
+                Control schliessen = import.Controls.Find("btnClose", true)[0];
+                DateTime ende = DateTime.Now.AddSeconds(30);
+                while (!schliessen.Visible && DateTime.Now < ende)
+                {
+                    Application.DoEvents();
+                }
+                import.Close();
+                Application.DoEvents();
+
+                TreeNode de = hf.autorenBaum.Nodes[0];
+                Assert.Equal("DE Deutschland", de.Text);
+                hf.autorenBaum.SelectedNode = de.Nodes[0].Nodes[1];
+                Assert.Equal(new[] { "Köhler" }, hf.autorenGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[8].Value));
+                hf.autorenBaum.SelectedNode = de.Nodes[0];
+                Assert.Equal(2, hf.autorenGrid.Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void J5_AusschreibungImHauptfensterUndZurueck()
+        {
+            using (Hauptfenster hf = new Hauptfenster(Path.Combine(NeuerOrdner(), "autoren.db")))
+            {
+                hf.Show();
+                Control autoren = hf.panelInhalt.Controls[0];
+                Menue(hf, "Ansicht", "Ausschreibung");
+                WTBDefine define = (WTBDefine)hf.panelInhalt.Controls[0];
+                Assert.True(define.Visible);
+                ((Button)define.Controls.Find("btnExit", true)[0]).PerformClick();
+                Assert.Same(autoren, hf.panelInhalt.Controls.Cast<Control>().Single());
+            }
+        }
+    }
+}
