@@ -24,7 +24,7 @@ namespace MelleNor.forms
 
         // Einstellungen der Jurierung, solange das Programm läuft
         private JuryParameterClass juryParameter = new JuryParameterClass();
-        private WriteToWTBErrolog ERR = new WriteToWTBErrolog(WTBDelegates.WriteToErrorLog);
+        internal WriteToWTBErrolog ERR = new WriteToWTBErrolog(WTBDelegates.WriteToErrorLog);
 
         private MenuStrip menu;
         internal ToolStripMenuItem menuDatei;
@@ -427,7 +427,6 @@ namespace MelleNor.forms
         {
             WTBJuryGroup group = AktiveGruppe;
             group.addNewLoop(minsumme, minwertung);
-            group.LastLoop.createWertungen();
             durchgaengeAnzeigen();
             return group.LastLoop;
         }
@@ -506,7 +505,7 @@ namespace MelleNor.forms
         /// </summary>
         public void exportiereTabelle(string datei)
         {
-            throw new NotImplementedException();
+            new XMLWorkbook(statistik, punkteFilter(), datei);
         }
 
         public PrintformEtiketten zeigeEtiketten()
