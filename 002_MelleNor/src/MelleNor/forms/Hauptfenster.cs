@@ -284,7 +284,7 @@ namespace MelleNor.forms
             Panel ansicht = new Panel();
             cbJurygruppe = new ComboBox();
             cbJurygruppe.DropDownStyle = ComboBoxStyle.DropDownList;
-            cbJurygruppe.Width = 300;
+            cbJurygruppe.Width = 240;
             foreach (WTBJuryGroup g in jurygroups)
                 cbJurygruppe.Items.Add(g.WtbGruppe.ID + " " + g.WtbGruppe.Name + " " + g.AutorGruppeString);
             cbDurchgang = new ComboBox();
@@ -333,15 +333,18 @@ namespace MelleNor.forms
             WTBJuryLoop loop = AktiverDurchgang;
             if (loop == null)
                 return;
+            // Auszeichnungen liest die Wertung aus den Bildern der Gruppe
+            loop.Jurygroup.readBilder();
             loop.readWertungen();
             tabelle = new JuryWertungstabelle(wtb, new ValuesChangedEventhandler(wertungenSpeichern));
             tabelle.NurAnnahmen = checkNurAnnahmen.Checked;
             tabelle.Dock = DockStyle.Fill;
             tabelle.BackgroundColor = Color.WhiteSmoke;
-            tabelle.CellValueChanged += tabelle_CellValueChanged;
             tabelle.CellDoubleClick += tabelle_CellDoubleClick;
             panelTabelle.Controls.Add(tabelle);
             tabelle.updateTable(loop);
+            // nach den Handlern der Tabelle, die die Wertung ändern; Mono meldet RowValidated nicht, daher gleich speichern
+            tabelle.CellValueChanged += tabelle_CellValueChanged;
         }
 
         private void tabelle_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -349,21 +352,18 @@ namespace MelleNor.forms
             long bildid = (long)tabelle.Rows[e.RowIndex].Cells[0].Value;
             if (!geaenderteBilder.Contains(bildid))
                 geaenderteBilder.Add(bildid);
+            wertungenSpeichern();
         }
 
         /// <summary>
-        /// speichert die geänderten Wertungen (WERTE) und Auszeichnungen (BILDER.PRAEMIE_ID)
+        /// speichert die geänderten Wertungen (WERTE, im letzten Durchgang mit der Auszeichnung in BILDER.PRAEMIE_ID)
         /// </summary>
         private void wertungenSpeichern()
         {
             try
             {
                 foreach (long bildid in geaenderteBilder)
-                {
-                    WTBWertung w = AktiverDurchgang.getWertung(bildid);
-                    wtb.Sqlite.executeCommand(w.saveSQL());
-                    wtb.Sqlite.executeCommand("update BILDER set PRAEMIE_ID=" + w.PraemieID + " where BILD_ID=" + bildid);
-                }
+                    wtb.Sqlite.executeCommand(AktiverDurchgang.getWertung(bildid).saveSQL());
                 geaenderteBilder.Clear();
             }
             catch (Exception ex)
@@ -376,7 +376,7 @@ namespace MelleNor.forms
         {
             try
             {
-                if (e.RowIndex >= 0)
+                if (e.RowIndex >= 0 && tabelle.Columns[e.ColumnIndex].ReadOnly)
                     zeigeBild((long)tabelle.Rows[e.RowIndex].Cells[0].Value);
             }
             catch (Exception ex)
@@ -388,7 +388,8 @@ namespace MelleNor.forms
         internal Bildanzeige zeigeBild(long bildid)
         {
             WTBBild bild = AktiveGruppe.getBildByID(bildid);
-            Bildanzeige anzeige = new Bildanzeige(bild.FullDateiname, bild.Bildnummer + "  " + bild.Titel, delegate { });
+            // Image.FromFile übergibt den Pfad an GDI+, dort gilt MONO_IOMAP nicht
+            Bildanzeige anzeige = new Bildanzeige(bild.FullDateiname.Replace('\\', Path.DirectorySeparatorChar), bild.Bildnummer + "  " + bild.Titel, delegate { });
             anzeige.Show(this);
             return anzeige;
         }
@@ -458,7 +459,7 @@ namespace MelleNor.forms
             checkStatNurAnnahmen.Text = "nur Annahmen";
             checkStatNurAnnahmen.AutoSize = true;
             FlowLayoutPanel leiste = neueLeiste();
-            leiste.Height = 100;
+            leiste.Height = 108;
             leiste.WrapContents = true;
             leiste.Controls.AddRange(new Control[] { autorAuswahl, checkClipping, numClipping, neuesLabel("Autoren"), checkStatNurAnnahmen,
                 neuerButton("Listen exportieren", delegate { new WTBCSVExport(statistik, punkteFilter()); }),
@@ -641,7 +642,7 @@ namespace MelleNor.forms
             this.MainMenuStrip = this.menu;
             this.BackColor = Color.Gainsboro;
             this.Font = new Font("Microsoft Sans Serif", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.ClientSize = new Size(1000, 720);
+            this.ClientSize = new Size(1100, 720);
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "TALDENO Jury";
             this.FormClosed += new FormClosedEventHandler(this.Hauptfenster_FormClosed);
