@@ -310,6 +310,7 @@ namespace MelleNor.data
                 loops.Add(loop);
                 save();
                 loop.save(wtb.Sqlite);
+                loop.createWertungen();
             }
             catch (Exception e)
             {

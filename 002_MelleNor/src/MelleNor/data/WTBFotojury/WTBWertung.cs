@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using TALDENOWettbewerb;
 
 namespace MelleNor.data
 {
@@ -9,19 +10,91 @@ namespace MelleNor.data
     /// </summary>
     public class WTBWertung
     {
-        public WTBWertung(WTBJuryLoop loop, DataRow row) { throw new NotImplementedException(); }
+        private WTBJuryLoop loop;
+        private WTBBild bild;
+        private List<int> werte = new List<int>();
+
+        /// <summary>
+        /// Konstruktor aus einer Zeile der Tabelle WERTE (mindestens BILD_ID, LOOP_ID, SUMME, WERTE);
+        /// die Werte der Juroren stehen durch ";" getrennt in WERTE, je Juror ein Wert (0 = noch kein Wert)
+        /// </summary>
+        public WTBWertung(WTBJuryLoop loop, DataRow row)
+        {
+            try
+            {
+                this.loop = loop;
+                bildid = (long)row["BILD_ID"];
+                bild = loop.Jurygroup.getBildByID(bildid);
+                PraemieID = bild.PraemieID;
+                string[] teile = row["WERTE"].ToString().Split(';');
+                for (int i = 0; i < loop.Jurygroup.wtb.JurorZ; i++)
+                {
+                    int wert = 0;
+                    if (i < teile.Length)
+                    {
+                        int.TryParse(teile[i], out wert);
+                    }
+                    werte.Add(wert);
+                }
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
 
         public long bildid;
-        public long Startnr { get { throw new NotImplementedException(); } }
-        public string Bildnummer { get { throw new NotImplementedException(); } }
-        public string Bildtitel { get { throw new NotImplementedException(); } }
+        public long Startnr { get { return bild.StartNr; } }
+        public string Bildnummer { get { return bild.Bildnummer; } }
+        public string Bildtitel { get { return bild.Titel; } }
         public int PraemieID { get; set; }
-        public int Summe { get { throw new NotImplementedException(); } }
-        public int LoopNr { get { throw new NotImplementedException(); } }
-        public List<int> Werte { get { throw new NotImplementedException(); } }
-        public bool hasValidValues { get { throw new NotImplementedException(); } }
-        public int getWertAtPosition(int position) { throw new NotImplementedException(); }
-        public void setWert(int wert, int position) { throw new NotImplementedException(); }
-        public string saveSQL() { throw new NotImplementedException(); }
+        public int LoopNr { get { return loop.Nr; } }
+        public List<int> Werte { get { return werte; } }
+
+        public int Summe
+        {
+            get
+            {
+                int summe = 0;
+                foreach (int wert in werte)
+                {
+                    summe += wert;
+                }
+                return summe;
+            }
+        }
+
+        /// <summary>
+        /// true, sobald jeder Juror einen Wert gegeben hat
+        /// </summary>
+        public bool hasValidValues
+        {
+            get { return !werte.Contains(0); }
+        }
+
+        public int getWertAtPosition(int position)
+        {
+            return werte[position];
+        }
+
+        public void setWert(int wert, int position)
+        {
+            werte[position] = wert;
+        }
+
+        /// <summary>
+        /// liefert das SQL-Statement zum Speichern der Wertung; im letzten Durchgang der Gruppe wird
+        /// auch die Prämie in den Bilddaten gespeichert
+        /// </summary>
+        public string saveSQL()
+        {
+            string sql = "insert or replace into WERTE (JURY_ID, LOOP_ID, BILD_ID, SUMME, WERTE) VALUES (" + loop.Jurygroup.ID + ", " +
+                loop.ID + ", " + bildid + ", " + Summe + ", '" + string.Join(";", werte) + "')";
+            if (loop.Jurygroup.isLastLoop(loop))
+            {
+                sql += "; update BILDER set PRAEMIE_ID=" + PraemieID + " where BILD_ID=" + bildid;
+            }
+            return sql;
+        }
     }
 }
