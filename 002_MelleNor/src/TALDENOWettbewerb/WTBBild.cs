@@ -93,7 +93,8 @@ namespace TALDENOWettbewerb
                     }
                     else
                     {
-                        using (Image bild = Image.FromFile(fullDateiname))
+                        using (FileStream fs = new FileStream(fullDateiname, FileMode.Open, FileAccess.Read))
+                        using (Image bild = Image.FromStream(fs))
                         {
                             double faktor = (double)langeKante / Math.Max(bild.Width, bild.Height);
                             thumbnail = new Bitmap(bild, Math.Max(1, (int)Math.Round(bild.Width * faktor)), Math.Max(1, (int)Math.Round(bild.Height * faktor)));

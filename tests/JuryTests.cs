@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MelleNor.data;
+using MelleNor.forms;
+using TALDENOWettbewerb;
+using Xunit;
+
+namespace Tests
+{
+    public class JuryTests
+    {
+        const BindingFlags Privat = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static object Feld(object o, string name) { return o.GetType().GetField(name, Privat).GetValue(o); }
+        static void Rufe(object o, string name, params object[] args) { o.GetType().GetMethod(name, Privat).Invoke(o, args); }
+
+        // Fehler der Formulare als Ausnahme statt als MessageBox
+        static void OhneDialog(object form)
+        {
+            form.GetType().GetField("ERR", Privat).SetValue(form, new WriteToWTBErrolog((m, e, s) => { throw new Exception(m, e); }));
+        }
+
+        static WTBJuryGroup Gruppe(WettbewerbFixture f, string id, Wettbewerb.Autorgruppe ag)
+        {
+            WTBJuryGroup g = new WTBJuryGroup(f.Wtb, f.Taldeno, id);
+            g.AutorGruppe = ag;
+            g.save();
+            g.readBilder();
+            return g;
+        }
+
+        // Gruppe mit Startnummern und erstem Durchgang, wie im Programm über JurygroupStartinfo
+        static JurygroupStartinfo Startinfo(WettbewerbFixture f, WTBJuryGroup g, WTBJuryGroup.CreateModus modus)
+        {
+            JurygroupStartinfo info = new JurygroupStartinfo(g, f.Taldeno);
+            OhneDialog(info);
+            info.createStartliste(modus);
+            return info;
+        }
+
+        static long[] Startnummern(WettbewerbFixture f, WTBJuryGroup g)
+        {
+            return f.Wtb.Sqlite.executeQuery("select BILD_STARTNR from BILDER where " + g.getBildgruppeSQL() + " order by BILD_STARTNR")
+                .Rows.Cast<DataRow>().Select(r => (long)r[0]).ToArray();
+        }
+
+        [Fact]
+        public void J7_StartnummernErzeugenErgaenzenLoeschen()
+        {
+            using (WettbewerbFixture f = new WettbewerbFixture())
+            {
+                WTBJuryGroup erw = Gruppe(f, "A", Wettbewerb.Autorgruppe.erwachsene);
+                WTBJuryGroup jgd = Gruppe(f, "A", Wettbewerb.Autorgruppe.jugend);
+                Assert.Equal(new[] { 4, 1 }, new[] { erw.AnzahlBilder, jgd.AnzahlBilder });
+                erw.checkStartnummerStatus();
+                Assert.Equal(WTBJuryGroup.StartnummerStatus.none, erw.StartStatus);
+
+                JurygroupStartinfo info = Startinfo(f, erw, WTBJuryGroup.CreateModus.full);
+                Assert.Equal(new long[] { 1, 2, 3, 4 }, Startnummern(f, erw));
+                Assert.Equal(new[] { 1, 2, 3, 4 }, erw.LastLoop.Werteliste.Keys);
+                Assert.Equal(new long[] { -1 }, Startnummern(f, jgd));
+
+                f.AddWerk(9, 2, "A", false, false);
+                erw.checkStartnummerStatus();
+                Assert.Equal(WTBJuryGroup.StartnummerStatus.incomplete, erw.StartStatus);
+                info.createStartliste(WTBJuryGroup.CreateModus.partiell);
+                Assert.Equal(new long[] { 1, 2, 3, 4, 5 }, Startnummern(f, erw));
+                Assert.Equal(5, erw.getBildByID(9).StartNr);
+                Assert.Equal(new[] { 1, 2, 3, 4, 5 }, erw.LastLoop.Werteliste.Keys);
+                erw.checkStartnummerStatus();
+                Assert.Equal(WTBJuryGroup.StartnummerStatus.created, erw.StartStatus);
+
+                WTBJuryGroup b = Gruppe(f, "B", Wettbewerb.Autorgruppe.erwachsene);
+                b.createStartliste();
+                Assert.Equal(new long[] { 1, 2, 3 }, Startnummern(f, b));
+
+                info.deleteStartListen(false);
+                Assert.Equal(WTBJuryGroup.StartnummerStatus.none, erw.StartStatus);
+                Assert.All(Startnummern(f, erw), n => Assert.Equal(-1, n));
+                Assert.Equal(0L, f.Wtb.Sqlite.executeQuery("select count(*) from JURYLOOPS where JURY_ID=" + erw.ID).Rows[0][0]);
+            }
+        }
+
+        [Fact]
+        public void J8_WertungenInJuryPerformEingebenUndGespeichertLesen()
+        {
+            using (WettbewerbFixture f = new WettbewerbFixture())
+            {
+                WTBJuryGroup g = Gruppe(f, "B", Wettbewerb.Autorgruppe.erwachsene);
+                Startinfo(f, g, WTBJuryGroup.CreateModus.full);
+                Type parameterTyp = typeof(JuryPerform).Assembly.GetType("MelleNor.forms.JuryParameterClass");
+                object parameter = Activator.CreateInstance(parameterTyp, true);
+                using (JuryPerform jp = (JuryPerform)Activator.CreateInstance(typeof(JuryPerform), Privat, null,
+                    new object[] { parameter, g.LastLoop, f.Taldeno, new WTBFensterDelegate(e => { }) }, null))
+                {
+                    OhneDialog(jp);
+                    Rufe(jp, "btnStart_Click", null, EventArgs.Empty);
+                    var boxen = (List<TextBox>)Feld(jp, "tbRow");
+                    Action<string[]> eingabe = werte =>
+                    {
+                        for (int i = 0; i < werte.Length; i++) boxen[i].Text = werte[i];
+                        Rufe(jp, "checkWerteEingabe");
+                    };
+
+                    // unter Minwertung (1) und über 10 wird nicht übernommen
+                    eingabe(new[] { "0", "11", "7" });
+                    Assert.Equal(new[] { "", "", "7" }, boxen.Select(t => t.Text));
+                    Assert.Equal(new[] { 0, 0, 7 }, ((WTBWertung)Feld(jp, "akWertung")).Werte);
+
+                    for (int i = 0; i < 3; i++)
+                    {
+                        // Miniatur mit langer Kante 200, auch für Werk 8 ohne Bilddatei
+                        Assert.Equal(200, Math.Max(((PictureBox)Feld(jp, "pbThumb")).Image.Width, ((PictureBox)Feld(jp, "pbThumb")).Image.Height));
+                        eingabe(new[] { "8", "9", (5 + i).ToString() });
+                        Rufe(jp, "btnWeiter_Click", null, EventArgs.Empty);
+                    }
+                }
+
+                g.readLoops();
+                WTBJuryLoop gelesen = g.Loops.Single();
+                Assert.Equal(WTBJuryLoop.LoopStatus.ended, gelesen.Loopstatus);
+                Assert.Equal(new[] { 22, 23, 24 }, gelesen.Werteliste.Values.Select(w => w.Summe));
+                Assert.Equal(new[] { 8, 9, 5 }, gelesen.Werteliste.Values[0].Werte);
+            }
+        }
+
+        [Fact]
+        public void J9_NeuerDurchgangNurMitWerkenAbMindestsumme()
+        {
+            using (WettbewerbFixture f = new WettbewerbFixture())
+            {
+                WTBJuryGroup g = Gruppe(f, "A", Wettbewerb.Autorgruppe.erwachsene);
+                Startinfo(f, g, WTBJuryGroup.CreateModus.full);
+                // Summen 15, 18, 21, 24 für die Werke 1-4
+                foreach (WTBWertung w in g.LastLoop.Werteliste.Values)
+                {
+                    for (int j = 0; j < 3; j++) w.setWert((int)w.bildid + 4, j);
+                    f.Wtb.Sqlite.executeCommand(w.saveSQL());
+                }
+
+                g.addNewLoop(21, 5);
+                WTBJuryLoop runde2 = g.LastLoop;
+                Assert.Equal(2, runde2.Nr);
+                Assert.Equal(new long[] { 3, 4 }, runde2.Werteliste.Values.Select(w => w.bildid).OrderBy(id => id));
+                Assert.Equal(WTBJuryLoop.LoopStatus.neu, runde2.Loopstatus);
+
+                // die Prämie wird mit der Wertung des letzten Durchgangs gespeichert
+                WTBWertung w4 = runde2.getWertung(4);
+                w4.PraemieID = 3;
+                f.Wtb.Sqlite.executeCommand(w4.saveSQL());
+                g.readBilder();
+                g.readLoops();
+                Assert.Equal(3, g.Loops[1].getWertung(4).PraemieID);
+            }
+        }
+    }
+}
