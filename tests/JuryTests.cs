@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -113,8 +114,11 @@ namespace Tests
 
                     for (int i = 0; i < 3; i++)
                     {
-                        // Miniatur mit langer Kante 200, auch für Werk 8 ohne Bilddatei
-                        Assert.Equal(200, Math.Max(((PictureBox)Feld(jp, "pbThumb")).Image.Width, ((PictureBox)Feld(jp, "pbThumb")).Image.Height));
+                        // Autor mit Bezirk und Gruppe; Miniatur mit langer Kante 200, auch für Werk 8 ohne Bilddatei
+                        Assert.Matches("^Vorname(\\d) Name\\1$", ((Label)Feld(jp, "labelAutor")).Text);
+                        Assert.Matches("^Bezirk (\\d) Gruppe \\1$", ((Label)Feld(jp, "labelTALDENOGruppe")).Text);
+                        Image thumb = ((PictureBox)Feld(jp, "pbThumb")).Image;
+                        Assert.Equal(200, Math.Max(thumb.Width, thumb.Height));
                         eingabe(new[] { "8", "9", (5 + i).ToString() });
                         Rufe(jp, "btnWeiter_Click", null, EventArgs.Empty);
                     }
