@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using EvvaTor;
 using TALDENOWettbewerb.data;
 
 namespace TALDENOWettbewerb
@@ -51,7 +53,7 @@ namespace TALDENOWettbewerb
         public List<WTBPraemie> WtbPraemien { get; set; } = new List<WTBPraemie>();
 
         /// <summary>
-        /// Autorendaten des Programms (nach dem Öffnen)
+        /// Autorendaten der Teilnehmer (nach dem Öffnen)
         /// </summary>
         public EvvaTor.TALDENOData LocalTALDENO { get { return localTALDENO; } }
 
@@ -74,23 +76,49 @@ namespace TALDENOWettbewerb
         /// öffnet den Wettbewerb im Ordner pfad mit seiner Bilddatenbank und den Autorendaten;
         /// fehlende Jury-Tabellen werden angelegt
         /// </summary>
-        public void oeffnen(string pfad, EvvaTor.TALDENOData taldeno)
+        public void oeffnen(string pfad, TALDENOData taldeno)
         {
             try
             {
                 this.pfad = pfad;
-                this.localTALDENO = taldeno;
                 this.sqlite = new WTBSQLite(pfad + "\\Bilder.db");
                 sqlite.executeCommand("CREATE TABLE IF NOT EXISTS JURYGROUPS(JURY_ID integer PRIMARY KEY,JURY_GROUPID varchar(3),JURY_AUTGRP integer)");
                 sqlite.executeCommand("CREATE TABLE IF NOT EXISTS JURYLOOPS (LOOP_ID integer PRIMARY KEY,LOOP_NR integer, JURY_ID integer, LOOP_MIN_SUMME, LOOP_MIN_WERTUNG integer)");
                 sqlite.executeCommand("CREATE UNIQUE INDEX IF NOT EXISTS JURY_LOOP_NR on JURYLOOPS (JURY_ID, LOOP_NR)");
                 sqlite.executeCommand("CREATE TABLE IF NOT EXISTS WERTE(JURY_ID integer,LOOP_ID integer,BILD_ID integer,SUMME integer,WERTE varchar(256))");
                 sqlite.executeCommand("CREATE UNIQUE INDEX IF NOT EXISTS WERTE_ID on WERTE(JURY_ID, LOOP_ID, BILD_ID)");
+                this.localTALDENO = teilnehmerdaten(taldeno);
             }
             catch (Exception e)
             {
                 throw e;
             }
+        }
+
+        /// <summary>
+        /// legt die Autorendaten der Teilnehmer (Autoren der Werke mit Land, Bezirk und Gruppe) neu in der Datei
+        /// Autoren.db des Wettbewerbsordners an; die Statistik zählt Länder, Bezirke, Gruppen und Autoren daraus
+        /// </summary>
+        private TALDENOData teilnehmerdaten(TALDENOData taldeno)
+        {
+            string datei = pfad + "\\Autoren.db";
+            if (File.Exists(datei))
+                File.Delete(datei);
+            TALDENOData lokal = new TALDENOData(datei, true);
+            foreach (DataRow row in sqlite.executeQuery("select distinct AUT_ID from BILDER").Rows)
+            {
+                TALDENOAutor autor = taldeno.getAutorByID((long)row[0]);
+                TALDENOGruppe gruppe = taldeno.getGruppeByID(autor.GruppenID);
+                TALDENOBezirk bezirk = taldeno.getBezirkByID(gruppe.BezirkID);
+                if (!lokal.Laender.ContainsKey(bezirk.LandID))
+                    lokal.saveLand(taldeno.getLandByID(bezirk.LandID));
+                if (!lokal.Bezirke.ContainsKey(bezirk.ID))
+                    lokal.saveBezirk(bezirk);
+                if (!lokal.Gruppen.ContainsKey(gruppe.ID))
+                    lokal.saveGruppe(gruppe);
+                lokal.saveAutor(autor);
+            }
+            return lokal;
         }
 
         /// <summary>
