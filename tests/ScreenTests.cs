@@ -1,5 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using MelleNor.ausgaben;
 using MelleNor.data;
 using MelleNor.forms;
 using TALDENOWettbewerb;
@@ -61,6 +66,66 @@ namespace Tests
                 {
                     Assert.NotNull(bild.GetValue(null));
                 }
+            }
+        }
+
+        [Fact]
+        public void ArbeitsmappeMitStatistikGruppenUndAutorenwertung()
+        {
+            using (WettbewerbFixture f = new WettbewerbFixture())
+            {
+                // Gruppe A Erwachsene (Werke 1-4) und Jugend (Werk 5), Gruppe B (Werke 6-8); Prämie = Werk-ID mod 6
+                foreach (var gruppe in new[] { Tuple.Create("A", Wettbewerb.Autorgruppe.erwachsene), Tuple.Create("A", Wettbewerb.Autorgruppe.jugend),
+                    Tuple.Create("B", Wettbewerb.Autorgruppe.erwachsene) })
+                {
+                    WTBJuryGroup g = new WTBJuryGroup(f.Wtb, f.Taldeno, gruppe.Item1);
+                    g.AutorGruppe = gruppe.Item2;
+                    g.save();
+                    g.readBilder();
+                    g.createStartliste();
+                    g.addNewLoop(0, 0);
+                    foreach (WTBWertung w in g.LastLoop.Werteliste.Values)
+                    {
+                        w.PraemieID = (int)(w.bildid % 6);
+                        f.Wtb.Sqlite.executeCommand(w.saveSQL());
+                    }
+                }
+                string datei = Path.Combine(f.Dir, "Statistik.xml");
+                PunkteFilter filter = new PunkteFilter { landid = "", bezid = -1, grpid = -1, autid = -1 };
+                // ein Fehler beim Export kommt als MessageBox "Programmfehler": schließen statt hängen
+                bool fehler = false;
+                using (Timer zu = new Timer { Interval = 1000 })
+                {
+                    zu.Tick += (s, e) =>
+                    {
+                        foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Text == "Programmfehler").ToList())
+                        {
+                            fehler = true;
+                            m.Close();
+                        }
+                    };
+                    zu.Start();
+                    new XMLWorkbook(new WTBStatistik(f.Wtb), filter, datei);
+                }
+                Assert.False(fehler, "Fehlermeldung beim Export");
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(datei);
+                XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
+                ns.AddNamespace("ss", "urn:schemas-microsoft-com:office:spreadsheet");
+                Func<string, string[][]> zeilen = name => doc.SelectNodes("/ss:Workbook/ss:Worksheet[@ss:Name='" + name + "']/ss:Table/ss:Row", ns)
+                    .Cast<XmlNode>().Select(r => r.SelectNodes("ss:Cell/ss:Data", ns).Cast<XmlNode>().Select(d => d.InnerText).ToArray()).ToArray();
+
+                Assert.Equal(new[] { "Statistik", "Gruppenwertung", "Autorenwertung" },
+                    doc.SelectNodes("/ss:Workbook/ss:Worksheet/@ss:Name", ns).Cast<XmlNode>().Select(a => a.Value));
+                string[][] statistik = zeilen("Statistik");
+                Assert.Equal("Testwettbewerb", statistik[0][0]);
+                Assert.Contains(new[] { "A", "4", "1", "5" }, statistik);
+                Assert.Contains(new[] { "Summe", "7", "1", "8" }, statistik);
+                Assert.Contains(new[] { "Autoren:", "4" }, statistik);
+                // Gruppe 1: Autoren 1 (1+4+1) und 2 (2+2); Gruppe 2: Autor 3 (3+0), der Jugendliche (5) zählt nicht
+                Assert.Equal(new[] { new[] { "Bezirk 1", "Gruppe 1", "10" }, new[] { "Bezirk 2", "Gruppe 2", "3" } }, zeilen("Gruppenwertung").Skip(2));
+                Assert.Equal(new[] { "Name1 6", "Name4 5", "Name2 4", "Name3 3" }, zeilen("Autorenwertung").Skip(2).Select(z => z[3] + " " + z[5]));
             }
         }
     }

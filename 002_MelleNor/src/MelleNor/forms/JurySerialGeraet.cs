@@ -17,7 +17,7 @@ namespace MelleNor.forms
     /// Zwischen startWatch und stopWatch liest ein eigener Thread die Zeilen (ReadLine mit ReadTimeout,
     /// weil SerialPort.DataReceived unter Mono nicht zuverlässig kommt) und ruft in diesem Thread den Handler auf.
     /// </summary>
-    public class JurySerialGeraet
+    internal class JurySerialGeraet
     {
         private SerialPort port;
         private WTBEingabeHandler handler;
@@ -97,7 +97,7 @@ namespace MelleNor.forms
         /// <summary>
         /// eine vom Gerät gelesene Zeile "Platz,Wert" (ohne LF) auswerten; null, wenn die Zeile nicht passt
         /// </summary>
-        public static WTBEingabeEvent auswerten(string zeile)
+        internal static WTBEingabeEvent auswerten(string zeile)
         {
             string[] teile = zeile.TrimEnd('\r').Split(',');
             int platz, wert;

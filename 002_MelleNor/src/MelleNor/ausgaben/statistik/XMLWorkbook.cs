@@ -8,7 +8,7 @@ namespace MelleNor.ausgaben
     /// Schreibt die Statistik und die Ranglisten als XML-Tabelle (SpreadsheetML 2003, für Excel und LibreOffice):
     /// Workbook mit den Namensräumen ss/x und den Styles, in die XMLStatistik und XMLRanking ihre Worksheets schreiben
     /// </summary>
-    public class XMLWorkbook
+    class XMLWorkbook
     {
         const string NS_SS = "urn:schemas-microsoft-com:office:spreadsheet";
 
