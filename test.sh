@@ -6,7 +6,7 @@ dotnet build tests/Tests.csproj -nologo -v q
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe"
 cd tests/bin/Debug/net48
 set +e
-MONO_IOMAP=all xvfb-run -a mono "$runner" Tests.dll "$@" | tee /tmp/xunit-$$.log
+MONO_IOMAP=all xvfb-run -a mono "$runner" Tests.dll -parallel none "$@" | tee /tmp/xunit-$$.log
 rc=${PIPESTATUS[0]}
 set -e
 sed -n 's/.*Total: \([0-9]*\), Errors: [0-9]*, Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3/p' /tmp/xunit-$$.log |
