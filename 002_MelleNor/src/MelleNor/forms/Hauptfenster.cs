@@ -161,9 +161,13 @@ namespace MelleNor.forms
         public void oeffneWettbewerb(string datei)
         {
             Wettbewerb neu = new WTBXml().readDefinition(datei);
-            neu.oeffnen(Path.GetDirectoryName(datei), taldeno);
+            // vorher schließen: oeffnen legt Autoren.db im Wettbewerbsordner neu an
             if (wtb != null)
+            {
                 wtb.Sqlite.close();
+                wtb.LocalTALDENO.CloseDB();
+            }
+            neu.oeffnen(Path.GetDirectoryName(datei), taldeno);
             wtb = neu;
             Text = "TALDENO Jury - " + wtb.Titel;
             merkeWettbewerb(wtb.Titel, datei);
@@ -448,7 +452,7 @@ namespace MelleNor.forms
         public void zeigeStatistik()
         {
             statistik = new WTBStatistik(wtb);
-            autorAuswahl = wtb.hasJugend ? new AutorSelectCombo(taldeno, wtb.EDatum.AddYears(-wtb.JAge)) : new AutorSelectCombo(taldeno);
+            autorAuswahl = wtb.hasJugend ? new AutorSelectCombo(wtb.LocalTALDENO, wtb.EDatum.AddYears(-wtb.JAge)) : new AutorSelectCombo(wtb.LocalTALDENO);
             checkClipping = new CheckBox();
             checkClipping.Text = "Gruppenpunkte nur aus den besten";
             checkClipping.AutoSize = true;
