@@ -18,7 +18,7 @@ namespace MelleNor.forms
     /// </summary>
     public class Hauptfenster : Form
     {
-        internal TALDENOData taldeno;
+        private TALDENOData taldeno;
         internal Wettbewerb wtb;
         internal List<WTBJuryGroup> jurygroups = new List<WTBJuryGroup>();
 
@@ -39,19 +39,18 @@ namespace MelleNor.forms
         internal TALDENOAutorGrid autorenGrid;
 
         // Jurierung
-        internal ComboBox cbJurygruppe;
+        private ComboBox cbJurygruppe;
         internal ComboBox cbDurchgang;
         internal CheckBox checkNurAnnahmen;
         private Panel panelTabelle;
         internal JuryWertungstabelle tabelle;
-        private List<long> geaenderteBilder = new List<long>();
 
         // Statistik
-        internal WTBStatistik statistik;
-        internal AutorSelectCombo autorAuswahl;
+        private WTBStatistik statistik;
+        private AutorSelectCombo autorAuswahl;
         internal CheckBox checkClipping;
         internal NumericUpDown numClipping;
-        internal CheckBox checkStatNurAnnahmen;
+        private CheckBox checkStatNurAnnahmen;
 
         public Hauptfenster(string autorenDB)
         {
@@ -333,42 +332,32 @@ namespace MelleNor.forms
             while (panelTabelle.Controls.Count > 0)
                 panelTabelle.Controls[0].Dispose();
             tabelle = null;
-            geaenderteBilder.Clear();
             WTBJuryLoop loop = AktiverDurchgang;
             if (loop == null)
                 return;
             // Auszeichnungen liest die Wertung aus den Bildern der Gruppe
             loop.Jurygroup.readBilder();
             loop.readWertungen();
-            tabelle = new JuryWertungstabelle(wtb, new ValuesChangedEventhandler(wertungenSpeichern));
+            // ihr ValuesChangedEventhandler kommt unter Mono nie (kein RowValidated), gespeichert wird bei jeder Zelländerung
+            tabelle = new JuryWertungstabelle(wtb, delegate { });
             tabelle.NurAnnahmen = checkNurAnnahmen.Checked;
             tabelle.Dock = DockStyle.Fill;
             tabelle.BackgroundColor = Color.WhiteSmoke;
             tabelle.CellDoubleClick += tabelle_CellDoubleClick;
             panelTabelle.Controls.Add(tabelle);
             tabelle.updateTable(loop);
-            // nach den Handlern der Tabelle, die die Wertung ändern; Mono meldet RowValidated nicht, daher gleich speichern
+            // nach den Handlern der Tabelle, die die Wertung ändern
             tabelle.CellValueChanged += tabelle_CellValueChanged;
         }
 
-        private void tabelle_CellValueChanged(object sender, DataGridViewCellEventArgs e)
-        {
-            long bildid = (long)tabelle.Rows[e.RowIndex].Cells[0].Value;
-            if (!geaenderteBilder.Contains(bildid))
-                geaenderteBilder.Add(bildid);
-            wertungenSpeichern();
-        }
-
         /// <summary>
-        /// speichert die geänderten Wertungen (WERTE, im letzten Durchgang mit der Auszeichnung in BILDER.PRAEMIE_ID)
+        /// speichert die geänderte Wertung (WERTE, im letzten Durchgang mit der Auszeichnung in BILDER.PRAEMIE_ID)
         /// </summary>
-        private void wertungenSpeichern()
+        private void tabelle_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             try
             {
-                foreach (long bildid in geaenderteBilder)
-                    wtb.Sqlite.executeCommand(AktiverDurchgang.getWertung(bildid).saveSQL());
-                geaenderteBilder.Clear();
+                wtb.Sqlite.executeCommand(AktiverDurchgang.getWertung((long)tabelle.Rows[e.RowIndex].Cells[0].Value).saveSQL());
             }
             catch (Exception ex)
             {
