@@ -1282,7 +1282,7 @@ namespace MelleNor.forms
         private void checkWerteEingabe()
         {
             // wenn das Formular oder die TextBox geupdated wird, soll die Prüfung nicht starten
-            if (this.updating) return;
+            if (this.updating || this.akWertung == null) return;
 
             try
             {
