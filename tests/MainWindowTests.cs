@@ -35,7 +35,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Start_LegtEinstellungenUndAutorendatenbankAn()
+        public void Start_J15_LegtEinstellungenAutorendatenbankUndFehlerprotokollAn()
         {
             string dir = NeuerOrdner();
             Settings s = Settings.Default;
@@ -45,6 +45,13 @@ namespace Tests
             Program.einstellungenSetzen(dir);
             Assert.Equal(dir + "\\TALDENO\\Autoren.db", s.AutorenDB);
             Assert.Equal(dir + "\\TALDENO\\Fehlerprotokoll.txt", s.ERRORLOG);
+            // J15: beide Programmteile schreiben in das Fehlerprotokoll der Einstellung ERRORLOG
+            TALDENOWettbewerb.WTBDelegates.WriteToErrorLog("Wettbewerb", new Exception("Fehler A"), false);
+            typeof(TALDENOData).Assembly.GetType("EvvaTor.EvvaTorDelegates").GetMethod("WriteToErrorLog")
+                .Invoke(null, new object[] { "Autoren", new Exception("Fehler B"), false });
+            string log = File.ReadAllText(s.ERRORLOG);
+            Assert.Contains("Fehler A", log);
+            Assert.Contains("Fehler B", log);
             using (Hauptfenster hf = new Hauptfenster(s.AutorenDB))
             {
                 Assert.True(File.Exists(Path.Combine(dir, "TALDENO", "Autoren.db")));

@@ -12,8 +12,8 @@ using TALDENOWettbewerb.data;
 namespace Tests
 {
     /// <summary>
-    /// Geöffneter Testwettbewerb in einem Temp-Ordner: Autorendaten (Land "NRW", Bezirke 1 und 2,
-    /// Autoren 1-3 erwachsen, Autor 4 jugendlich) und Bilder.db mit 8 Werken in den Gruppen A und B.
+    /// Geöffneter Testwettbewerb in einem Temp-Ordner: Autorendaten (Land "NRW", Bezirke 1 bis 3,
+    /// Autoren 1-3 erwachsen, Autor 4 jugendlich, Autor 5 in Bezirk 3 ohne Werke) und Bilder.db mit 8 Werken in den Gruppen A und B.
     /// Gruppe A: Werke 1-4 Erwachsene, Werk 5 Jugend (Autor 4); Gruppe B: Werke 6-8.
     /// Bilddateien (60x40) gibt es für alle Werke außer Werk 8 (Datei fehlt).
     /// </summary>
@@ -33,16 +33,16 @@ namespace Tests
             string autorenDb = Path.Combine(Dir, "autoren.db");
             Taldeno = new TALDENOData(autorenDb, true);
             Taldeno.saveLand(new TALDENOLand(Zeile(autorenDb, "LAENDER", "LND_ID", "NRW", "LND_NAME", "Nordrhein-Westfalen")));
-            for (int b = 1; b <= 2; b++)
+            for (int b = 1; b <= 3; b++)
             {
                 Taldeno.saveBezirk(new TALDENOBezirk(Zeile(autorenDb, "BEZIRKE", "BEZ_ID", b, "BEZ_LND_ID", "NRW", "BEZ_NR", b, "BEZ_NAME", "Bezirk " + b)));
                 Taldeno.saveGruppe(new TALDENOGruppe(Zeile(autorenDb, "GRUPPEN", "GRP_ID", b, "GRP_BEZ_ID", b, "GRP_NR", 1, "GRP_NAME", "Gruppe " + b)));
             }
             string jung = DateTime.Today.AddYears(-12).ToString("yyyyMMdd");
-            string[] geburt = { "19600101", "19700101", "19800101", jung };
-            for (int a = 1; a <= 4; a++)
+            string[] geburt = { "19600101", "19700101", "19800101", jung, "19900101" };
+            for (int a = 1; a <= 5; a++)
             {
-                Taldeno.saveAutor(new TALDENOAutor(Zeile(autorenDb, "AUTOREN_VIEW", "AUT_ID", a, "AUT_GRP_ID", a < 3 ? 1 : 2, "AUT_NR", a,
+                Taldeno.saveAutor(new TALDENOAutor(Zeile(autorenDb, "AUTOREN_VIEW", "AUT_ID", a, "AUT_GRP_ID", a < 3 ? 1 : a < 5 ? 2 : 3, "AUT_NR", a,
                     "AUT_VNAME", "Vorname" + a, "AUT_NAME1", "Name" + a, "AUT_GEBURTSDATUM", geburt[a - 1])));
             }
 
