@@ -47,8 +47,7 @@ namespace Tests
             Assert.Equal(dir + "\\TALDENO\\Fehlerprotokoll.txt", s.ERRORLOG);
             // J15: beide Programmteile schreiben in das Fehlerprotokoll der Einstellung ERRORLOG
             TALDENOWettbewerb.WTBDelegates.WriteToErrorLog("Wettbewerb", new Exception("Fehler A"), false);
-            typeof(TALDENOData).Assembly.GetType("EvvaTor.EvvaTorDelegates").GetMethod("WriteToErrorLog")
-                .Invoke(null, new object[] { "Autoren", new Exception("Fehler B"), false });
+            EvvaTorDelegates.WriteToErrorLog("Autoren", new Exception("Fehler B"), false);
             string log = File.ReadAllText(s.ERRORLOG);
             Assert.Contains("Fehler A", log);
             Assert.Contains("Fehler B", log);

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace EvvaTor
 {
-  class EvvaTorDelegates
+  public class EvvaTorDelegates
   {
     public static void WriteToErrorLog(string msg,Exception ex, bool showForUser)
     {

@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Windows.Forms;
 
 namespace TALDENOWettbewerb
 {
@@ -12,28 +10,12 @@ namespace TALDENOWettbewerb
     public class WTBDelegates
     {
         /// <summary>
-        /// schreibt den Fehler in die Datei der Einstellung ERRORLOG und zeigt ihn ggf. dem Benutzer
+        /// schreibt den Fehler wie die Autorendaten in das Fehlerprotokoll (Einstellung ERRORLOG, vom Programm
+        /// an EvvaTor übergeben) und zeigt ihn ggf. dem Benutzer
         /// </summary>
         public static void WriteToErrorLog(string msg, Exception ex, bool showForUser)
         {
-            try
-            {
-                StreamWriter sw = new StreamWriter(MelleNor.Properties.Settings.Default.ERRORLOG, true);
-
-                sw.Write(DateTime.Now.ToString() + " Programm: " +
-                           Application.ProductName + " Version: " + Application.ProductVersion.ToString() + "\n");
-                sw.Write(msg + "\n" + ex.ToString() + "\n");
-                sw.Write("\n--------------------\n");
-                sw.Close();
-
-                if (showForUser)
-                    MessageBox.Show(msg, "Programmfehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            catch
-            {
-                msg = msg + "\n" + ex.Message + "\n" + ex.Source + "\n" + ex.StackTrace;
-                MessageBox.Show(msg, "Programmfehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            EvvaTor.EvvaTorDelegates.WriteToErrorLog(msg, ex, showForUser);
         }
     }
 }
