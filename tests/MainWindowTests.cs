@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EvvaTor;
 using MelleNor;
@@ -103,6 +104,25 @@ namespace Tests
                 Menue(hf, "Ansicht", "Ausschreibung");
                 WTBDefine define = (WTBDefine)hf.panelInhalt.Controls[0];
                 Assert.True(define.Visible);
+
+                // eine Gruppe hinzufügen, speichern und wieder laden
+                typeof(WTBDefine).GetField("ERR", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(define, new TALDENOWettbewerb.WriteToWTBErrolog((m, e, s2) => { throw new Exception(m, e); }));
+                Control Feld(Control c, string name) { return c.Controls.Find(name, true)[0]; }
+                Feld(define, "tbTitel").Text = "Test";
+                Feld(define, "tbKurztitel").Text = "T";
+                ((Button)Feld(define, "btnAdd")).PerformClick();
+                WTBGruppenPanel panel = Feld(define, "panelGruppen").Controls.OfType<WTBGruppenPanel>().Single();
+                Feld(panel, "tbID").Text = "A1";
+                Feld(panel, "tbName").Text = "Eisenbahn Datei";
+                ((ComboBox)Feld(panel, "comboThema")).SelectedItem = "A";
+                Feld(panel, "panelKats").Controls.OfType<CheckBox>().Single(c => c.Text == "3").Checked = true;
+                string datei = Path.Combine(NeuerOrdner(), "test.wtb");
+                typeof(WTBDefine).GetMethod("saveWTB", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(define, new object[] { datei });
+                define.ladeDefinition(datei);
+                panel = Feld(define, "panelGruppen").Controls.OfType<WTBGruppenPanel>().Single();
+                Assert.Equal("A1 Eisenbahn Datei A 3", panel.GruppenID + " " + panel.Gruppenname + " " + panel.ThemaID + " " + string.Join(",", panel.SelectedKatIDs));
+
                 ((Button)define.Controls.Find("btnExit", true)[0]).PerformClick();
                 Assert.Same(autoren, hf.panelInhalt.Controls.Cast<Control>().Single());
             }

@@ -686,6 +686,11 @@ namespace MelleNor.forms {
                 this.setValidDate( this.dtJdatum2, this.wtb.JDatum2 );
                 this.setValidDate( this.dtADatum, this.wtb.ADatum );
 
+                // Tabellen beim Füllen von den Listen trennen (das DataGridView unter Mono verträgt das Einfügen nicht)
+                this.dgKats.DataSource = null;
+                this.dgThemen.DataSource = null;
+                this.dgPraemien.DataSource = null;
+
                 // Kategorien
                 foreach ( WTBKategorie wg1 in this.wtb.Kategorien ) {
                     this.kats.Add( wg1 );
@@ -700,6 +705,9 @@ namespace MelleNor.forms {
                 foreach ( WTBPraemie pr in this.wtb.WtbPraemien ) {
                     this.praemien.Add( pr );
                 }
+                fillThemen();
+                fillKats();
+                fillPraemien();
 
                 // Gruppen
                 // Juriergruppen einlesen
