@@ -1,59 +1,23 @@
-using System;
-using System.Data;
 using System.Data.SQLite;
-using System.IO;
+using EvvaTor;
 
 namespace TALDENOWettbewerb
 {
     /// <summary>
-    /// Datenzugriff auf die Bilddatenbank (Bilder.db) eines Wettbewerbs
+    /// Datenzugriff auf die Bilddatenbank (Bilder.db) eines Wettbewerbs, wie die Autorendaten über BSWSQLite;
+    /// Befehle liefern hier kein Ergebnis
     /// </summary>
-    public class WTBSQLite
+    public class WTBSQLite : BSWSQLite
     {
-        private SQLiteConnection dataConnection;
-        private string databaseFilename;
-        private string connectionString;
-
-        /// <summary>
-        /// Konstruktor für Datenzugriff ueber Sqlite-DB
-        /// </summary>
-        /// <param name="dbfile">(Datenbank-)Dateiname</param>
-        public WTBSQLite(string dbfile)
+        public WTBSQLite(string dbfile) : base(dbfile)
         {
-            this.databaseFilename = dbfile;
-            if (!File.Exists(databaseFilename))
-                throw new FileNotFoundException("Datenbankdatei " + databaseFilename + " nicht gefunden!");
-            connectionString = "Data Source=" + databaseFilename + ";New=FALSE;UTF8Encoding=True;Version=3";
-            dataConnection = new SQLiteConnection(connectionString);
-        }
-
-        /// <summary>
-        /// fuehrt ein SQL-Statement aus und beantwortet es mit einem DataTable
-        /// </summary>
-        public DataTable executeQuery(string sql)
-        {
-            DataSet dsresult = new DataSet();
-            try
-            {
-                if (dataConnection.State == ConnectionState.Closed)
-                    dataConnection.Open();
-                SQLiteDataAdapter da = new SQLiteDataAdapter(sql, dataConnection);
-                da.Fill(dsresult);
-                this.close();
-                return dsresult.Tables[0];
-            }
-            catch (Exception ex)
-            {
-                this.close();
-                throw ex;
-            }
         }
 
         /// <summary>
         /// Fuehrt ein SQL-Statement ohne Ergebnis aus; die Verbindung bleibt offen
         /// (z.B. für last_insert_rowid() in der folgenden Abfrage)
         /// </summary>
-        public void executeCommand(string sql)
+        public new void executeCommand(string sql)
         {
             executeCommand(sql, false);
         }
@@ -64,32 +28,15 @@ namespace TALDENOWettbewerb
         /// </summary>
         public void executeCommand(string sql, bool komprimieren)
         {
-            try
+            using (SQLiteDataReader reader = base.executeCommand(sql))
             {
-                if (dataConnection.State == ConnectionState.Closed)
-                    dataConnection.Open();
-                SQLiteCommand cmd = new SQLiteCommand(sql, dataConnection);
-                cmd.ExecuteNonQuery();
-                if (komprimieren)
+            }
+            if (komprimieren)
+            {
+                using (SQLiteDataReader reader = base.executeCommand("vacuum"))
                 {
-                    cmd.CommandText = "vacuum";
-                    cmd.ExecuteNonQuery();
                 }
             }
-            catch (Exception ex)
-            {
-                this.close();
-                throw ex;
-            }
-        }
-
-        /// <summary>
-        /// schliesst die Datenbankverbindung
-        /// </summary>
-        public void close()
-        {
-            if (dataConnection != null)
-                dataConnection.Close();
         }
     }
 }
