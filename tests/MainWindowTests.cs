@@ -18,13 +18,6 @@ namespace Tests
     /// </summary>
     public class MainWindowTests
     {
-        internal static string NeuerOrdner()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "hf" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         /// <summary>
         /// ruft den Menüeintrag auf, wie der Benutzer ihn wählt (Texte ohne '&amp;')
         /// </summary>
@@ -38,7 +31,7 @@ namespace Tests
         [Fact]
         public void Start_J15_LegtEinstellungenAutorendatenbankUndFehlerprotokollAn()
         {
-            string dir = NeuerOrdner();
+            string dir = WettbewerbFixture.NeuerOrdner();
             Settings s = Settings.Default;
             s.BSWDIR = "";
             s.AutorenDB = "";
@@ -62,7 +55,7 @@ namespace Tests
         [Fact]
         public void J2_J3_ImportierteAutorenErscheinenInBaumUndListe()
         {
-            string dir = NeuerOrdner();
+            string dir = WettbewerbFixture.NeuerOrdner();
             DataTable land = Tabelle("land"), bezirk = Tabelle("bezirk"), gruppe = Tabelle("gruppe"), autor = Tabelle("autor");
             Zeile(land, "LND_ID", "DE", "LND_NAME", "Deutschland");
             Zeile(bezirk, "BEZ_ID", 11, "BEZ_LND_ID", "DE", "BEZ_NR", 5, "BEZ_NAME", "Nord");
@@ -97,7 +90,7 @@ namespace Tests
         [Fact]
         public void J5_AusschreibungImHauptfensterUndZurueck()
         {
-            using (Hauptfenster hf = new Hauptfenster(Path.Combine(NeuerOrdner(), "autoren.db")))
+            using (Hauptfenster hf = new Hauptfenster(Path.Combine(WettbewerbFixture.NeuerOrdner(), "autoren.db")))
             {
                 hf.Show();
                 Control autoren = hf.panelInhalt.Controls[0];
@@ -117,7 +110,7 @@ namespace Tests
                 Feld(panel, "tbName").Text = "Eisenbahn Datei";
                 ((ComboBox)Feld(panel, "comboThema")).SelectedItem = "A";
                 Feld(panel, "panelKats").Controls.OfType<CheckBox>().Single(c => c.Text == "3").Checked = true;
-                string datei = Path.Combine(NeuerOrdner(), "test.wtb");
+                string datei = Path.Combine(WettbewerbFixture.NeuerOrdner(), "test.wtb");
                 typeof(WTBDefine).GetMethod("saveWTB", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(define, new object[] { datei });
                 define.ladeDefinition(datei);
                 panel = Feld(define, "panelGruppen").Controls.OfType<WTBGruppenPanel>().Single();

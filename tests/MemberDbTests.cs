@@ -11,13 +11,6 @@ namespace Tests
 {
     public class MemberDbTests
     {
-        static string NeuerOrdner()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "mdb" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         static DataRow Kopie(DataRow vorlage, params object[] nameWert)
         {
             DataRow r = vorlage.Table.NewRow();
@@ -32,7 +25,7 @@ namespace Tests
         /// </summary>
         static TALDENOData Importiert(out string dbfile)
         {
-            string dir = NeuerOrdner();
+            string dir = WettbewerbFixture.NeuerOrdner();
             dbfile = Path.Combine(dir, "autoren.db");
             TALDENOData data = new TALDENOData(dbfile, true);
             DataTable land = Tabelle("land"), bezirk = Tabelle("bezirk"), gruppe = Tabelle("gruppe"), autor = Tabelle("autor");
@@ -61,7 +54,7 @@ namespace Tests
         [Fact]
         public void NeueDatenbankWirdAngelegtUndGespeichertesWiederGelesen()
         {
-            string file = Path.Combine(NeuerOrdner(), "autoren.db");
+            string file = Path.Combine(WettbewerbFixture.NeuerOrdner(), "autoren.db");
             TALDENOData data = new TALDENOData(file, true);
             Assert.Empty(data.Laender);
             data.saveLand(new TALDENOLand(Zeile(Tabelle("land"), "LND_ID", "CH", "LND_NAME", "Schweiz")));

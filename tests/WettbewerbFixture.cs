@@ -24,9 +24,19 @@ namespace Tests
         public readonly TALDENOData Taldeno;
         public readonly Wettbewerb Wtb;
 
+        /// <summary>
+        /// legt einen neuen, leeren Ordner im Temp-Verzeichnis an
+        /// </summary>
+        public static string NeuerOrdner()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "wtb" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
         public WettbewerbFixture()
         {
-            Dir = Path.Combine(Path.GetTempPath(), "wtb" + Guid.NewGuid().ToString("N"));
+            Dir = NeuerOrdner();
             Ordner = Path.Combine(Dir, "Wettbewerb");
             Directory.CreateDirectory(Path.Combine(Ordner, "Bilder"));
 

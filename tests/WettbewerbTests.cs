@@ -16,13 +16,6 @@ namespace Tests
 {
     public class WettbewerbTests
     {
-        private static string TempDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "wtb" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
-
         private static string Inhalt(Wettbewerb w)
         {
             return string.Join("|", w.ID, w.Titel, w.KurzTitel, w.EDatum.ToString("o"), w.JDatum1.ToString("o"), w.JDatum2.ToString("o"),
@@ -62,7 +55,7 @@ namespace Tests
             g.KatIDs.AddRange(new[] { "1", "3" });
             wtb.WtbGruppen.Add(g);
 
-            string file = Path.Combine(TempDir(), "FS26.wtb");
+            string file = Path.Combine(WettbewerbFixture.NeuerOrdner(), "FS26.wtb");
             new WTBXml().writeDefinition(file, wtb);
             Assert.Equal(Inhalt(wtb), Inhalt(new WTBXml().readDefinition(file)));
         }
