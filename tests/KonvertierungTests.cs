@@ -64,6 +64,8 @@ namespace Tests
                     };
                     zu.Start();
                     ((Button)feld("button1").GetValue(form)).PerformClick();
+                    ((Button)feld("button2").GetValue(form)).PerformClick();
+                    Assert.Equal("Neue Jury-DB", ((Label)feld("labelInfo").GetValue(form)).Text);
                     ((WTBSQLite)feld("sqlite").GetValue(form)).close();
                 }
                 Assert.Equal(new[] { "Fertig" }, meldungen);

@@ -1,8 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using EvvaTor;
 using Xunit;
 using static Tests.MemberExportZip;
@@ -41,14 +43,20 @@ namespace Tests
             Zeile(autor, "AUT_ID", 32, "AUT_GRP_ID", 22, "AUT_NR", 8, "AUT_NAME1", "Alt", "AUT_GEBURTSDATUM", "19700101");
             Zeile(autor, "AUT_ID", 33, "AUT_GRP_ID", 23, "AUT_NR", 2, "AUT_NAME1", "Zukunft", "AUT_GEBURTSDATUM", "20990101");
             string zip = Schreiben(dir, land, bezirk, gruppe, autor);
-
-            ImportTALDENODataForm form = new ImportTALDENODataForm(data, new[] { zip });
-            IntPtr handle = form.Handle; // import() meldet sich über panel.Invoke
-            form.import();
-            Assert.Equal("Import beendet", form.Controls.Find("labelDatei", true)[0].Text);
-            form.Dispose();
+            Assert.Equal("Import beendet", Import(data, zip));
             data.readTALDENOData();
             return data;
+        }
+
+        // Import über das Importfenster; liefert dessen Schlussmeldung
+        static string Import(TALDENOData data, string zip)
+        {
+            using (ImportTALDENODataForm form = new ImportTALDENODataForm(data, new[] { zip }))
+            {
+                IntPtr handle = form.Handle; // import() meldet sich über panel.Invoke
+                form.import();
+                return form.Controls.Find("labelDatei", true)[0].Text;
+            }
         }
 
         [Fact]
@@ -89,10 +97,46 @@ namespace Tests
         }
 
         [Fact]
+        public void AbgelehnterExportBlockiertDenBerichtigtenNicht()
+        {
+            string dir = WettbewerbFixture.NeuerOrdner();
+            TALDENOData data = new TALDENOData(Path.Combine(dir, "autoren.db"), true);
+            // abgelehnt: Bezirke ohne ihre Spalten, länger als die berichtigte Datei gleichen Namens
+            DataTable kaputt = new DataTable("bezirk");
+            kaputt.Columns.Add("BEZ_ID");
+            kaputt.Rows.Add(new string('9', 20000));
+            string zip = Schreiben(dir, kaputt);
+            Assert.Equal("Beim Importieren ist ein Fehler aufgetreten.", Import(data, zip));
+
+            DataTable land = Tabelle("land"), bezirk = Tabelle("bezirk");
+            Zeile(land, "LND_ID", "DE", "LND_NAME", "Deutschland");
+            Zeile(bezirk, "BEZ_ID", 11, "BEZ_LND_ID", "DE", "BEZ_NR", 5, "BEZ_NAME", "Nord");
+            File.Copy(Schreiben(dir, land, bezirk), zip, true);
+            Assert.Equal("Import beendet", Import(data, zip));
+            data.readTALDENOData();
+            Assert.Equal("Nord", data.getBezirkByID(11).Name);
+        }
+
+        [Fact]
+        public void AutorenlisteSortiertNachNummer()
+        {
+            TALDENOData data = Importiert(out _);
+            using (Form form = new Form())
+            {
+                TALDENOAutorGrid grid = new TALDENOAutorGrid();
+                form.Controls.Add(grid);
+                grid.showAutoren(data.getAutorenByLandID("DE"));
+                grid.Sort(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Nummer"), ListSortDirection.Descending);
+                Assert.Equal(new object[] { "DE 06 01 008", "DE 05 03 007" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[grid.SortedColumn.Index].Value));
+            }
+        }
+
+        [Fact]
         public void SpeichernAendernUndSuchen()
         {
             TALDENOData data = Importiert(out string file);
-            data.saveAutor(new TALDENOAutor(Kopie(data.getAutorByID(31).Row, "AUT_ID", 34, "AUT_NR", 9, "AUT_NAME1", "Neu")));
+            data.saveAutor(new TALDENOAutor(Kopie(data.getAutorByID(31).Row, "AUT_ID", 34, "AUT_NR", 9, "AUT_NAME1", "Neu", "AUT_LAND", "D")));
+            Assert.Equal("D", data.getAutorByID(34).Landcode);
             Assert.Equal(34, data.getAutorByNr("DE", 5, 3, 9).ID);
             Assert.Equal(new DateTime(2008, 3, 15), data.getAutorByID(34).Geburtsdatum);
             Assert.Null(data.getAutorByNr("DE", 5, 3, 10));

@@ -433,7 +433,7 @@ namespace EvvaTor
                                                + sqlText(autor.Name1) + "','"
                                                + sqlText(autor.Name2) + "','"
                                                + sqlText(autor.Strasse) + "','"
-                                               + sqlText(autor.LandID) + "','"
+                                               + sqlText(autor.Landcode) + "','"
                                                + sqlText(autor.Plz) + "','"
                                                + sqlText(autor.Ort) + "','"
                                                + sqlText(autor.Ort2) + "','"

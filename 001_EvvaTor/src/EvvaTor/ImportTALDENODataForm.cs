@@ -69,7 +69,7 @@ namespace EvvaTor
           string zielDatei = Path.GetFullPath(impdir + "\\" + theEntry.Name);
           if (!zielDatei.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
             continue;
-          FileStream streamWriter = File.OpenWrite(zielDatei);
+          FileStream streamWriter = File.Create(zielDatei);
               while ((size = s.Read(data, 0, data.Length)) > 0)
                 streamWriter.Write(data, 0, size);
               streamWriter.Flush();

@@ -35,8 +35,8 @@ namespace EvvaTor
                 return this.CompareItem(a1.Ort, a2.Ort);
             case "geburtstagasstring":
                 return this.CompareItem(a1.Geburtsdatum, a2.Geburtsdatum);
-            case "bswnummerlesbar":
-                return a1.TALDENONummer.CompareTo(a2.TALDENONummer);
+            case "taldenonummerlesbar":
+                return compareTALDENONummer(a1, a2);
             default:
                 return 0;
             }

@@ -353,6 +353,27 @@ namespace EvvaTor
 			}
 		}
 		
+		/// <summary>
+		/// Datenauswahl in der Combo-Box comboLand
+		/// </summary>
+		private void comboLand_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			try {
+				if (updating)
+					return;
+				labelJugend.Visible = false;
+				oldLand = akLand;
+				akLand = taldeno.getLandByID(comboLand.SelectedItem.ToString());
+				akBezirk = null;
+				akGruppe = null;
+				akAutor = null;
+				fillBezirkCombo ();
+			}
+			catch(Exception ex) {
+				ERR("Fehler bei Darstellung der TALDENO-Daten", ex, true);
+			}
+		}
+
 		private bool comboBezirkUpdating=false;
 		private void setBezirk(TALDENOBezirk bezirk) {
 			try {

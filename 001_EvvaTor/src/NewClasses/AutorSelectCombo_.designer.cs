@@ -53,6 +53,7 @@ namespace EvvaTor
 			this.comboLand.Size = new System.Drawing.Size (44, 24);
 			this.comboLand.Sorted = true;
 			this.comboLand.TabIndex = 18;
+			this.comboLand.SelectedIndexChanged += new System.EventHandler (this.comboLand_SelectedIndexChanged);
 			// 
 			// labelJugend
 			// 

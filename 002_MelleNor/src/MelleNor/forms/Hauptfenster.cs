@@ -50,7 +50,6 @@ namespace MelleNor.forms
         private AutorSelectCombo autorAuswahl;
         internal CheckBox checkClipping;
         internal NumericUpDown numClipping;
-        private CheckBox checkStatNurAnnahmen;
 
         public Hauptfenster(string autorenDB)
         {
@@ -441,20 +440,17 @@ namespace MelleNor.forms
         public void zeigeStatistik()
         {
             statistik = new WTBStatistik(wtb);
-            autorAuswahl = wtb.hasJugend ? new AutorSelectCombo(wtb.LocalTALDENO, wtb.EDatum.AddYears(-wtb.JAge)) : new AutorSelectCombo(wtb.LocalTALDENO);
+            autorAuswahl = new AutorSelectCombo(wtb.LocalTALDENO, wtb.EDatum.AddYears(-wtb.JAge));
             checkClipping = new CheckBox();
             checkClipping.Text = "Gruppenpunkte nur aus den besten";
             checkClipping.AutoSize = true;
             numClipping = new NumericUpDown();
             numClipping.Width = 50;
             numClipping.Value = 5;
-            checkStatNurAnnahmen = new CheckBox();
-            checkStatNurAnnahmen.Text = "nur Annahmen";
-            checkStatNurAnnahmen.AutoSize = true;
             FlowLayoutPanel leiste = neueLeiste();
             leiste.Height = 108;
             leiste.WrapContents = true;
-            leiste.Controls.AddRange(new Control[] { autorAuswahl, checkClipping, numClipping, neuesLabel("Autoren"), checkStatNurAnnahmen,
+            leiste.Controls.AddRange(new Control[] { autorAuswahl, checkClipping, numClipping, neuesLabel("Autoren"),
                 neuerButton("Listen exportieren", delegate { new WTBCSVExport(statistik, punkteFilter()); }),
                 neuerButton("Tabelle exportieren", delegate { tabelleExportieren(); }) });
             leiste.SetFlowBreak(autorAuswahl, true);
@@ -469,7 +465,7 @@ namespace MelleNor.forms
         }
 
         /// <summary>
-        /// Filter für Punktelisten aus Autorenauswahl, Clipping und "nur Annahmen"
+        /// Filter für Punktelisten aus Autorenauswahl und Clipping
         /// </summary>
         internal PunkteFilter punkteFilter()
         {
@@ -480,7 +476,6 @@ namespace MelleNor.forms
             filter.autid = autorAuswahl.akAutor != null ? autorAuswahl.akAutor.ID : -1;
             filter.clipping = checkClipping.Checked;
             filter.clippvalue = (int)numClipping.Value;
-            filter.nurannahmen = checkStatNurAnnahmen.Checked;
             return filter;
         }
 

@@ -275,6 +275,7 @@ namespace MelleNor.forms
             this.button2.TabIndex = 2;
             this.button2.Text = "Check DB";
             this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += delegate { this.checkDB(); };
             // 
             // WTBConvert
             // 
