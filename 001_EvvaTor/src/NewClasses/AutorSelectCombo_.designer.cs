@@ -64,6 +64,7 @@ namespace EvvaTor
 			labelJugend.Size = new System.Drawing.Size (59, 16);
 			labelJugend.TabIndex = 17;
 			labelJugend.Text = "Jugend";
+			labelJugend.Visible = false;
 			// 
 			// comboAutor
 			// 
