@@ -117,7 +117,12 @@ namespace Tests
                 Jurierung(hf);
                 long bildid = (long)hf.tabelle.Rows[0].Cells[0].Value;
                 hf.tabelle.Rows[0].Cells["#2"].Value = 7;
-                hf.tabelle.Rows[0].Cells["Auszeichnung"].Value = 3;
+                Assert.Equal(" - ", hf.tabelle.Rows[0].Cells["Auszeichnung"].FormattedValue);
+                // Auszeichnung über die Combobox der Zelle wählen, wie der Benutzer
+                hf.tabelle.CurrentCell = hf.tabelle.Rows[0].Cells["Auszeichnung"];
+                Assert.True(hf.tabelle.BeginEdit(true));
+                ((ComboBox)hf.tabelle.EditingControl).SelectedItem = "Bronze";
+                Assert.True(hf.tabelle.EndEdit());
 
                 DataRow werte = hf.wtb.Sqlite.executeQuery("select WERTE, SUMME from WERTE where BILD_ID=" + bildid).Rows[0];
                 Assert.Equal("0;7;0", werte["WERTE"]);
@@ -125,7 +130,7 @@ namespace Tests
 
                 Menue(hf, "Wettbewerb", "Jurierung");
                 Assert.Equal(7, Zelle(hf, bildid, "#2"));
-                Assert.Equal(3, Zelle(hf, bildid, "Auszeichnung"));
+                Assert.Equal("Bronze", Zelle(hf, bildid, "Auszeichnung"));
                 hf.checkNurAnnahmen.Checked = true;
                 Assert.Equal(1, hf.tabelle.Rows.Count);
 
@@ -143,7 +148,7 @@ namespace Tests
             using (Hauptfenster hf = Fenster(f, out string datei))
             {
                 Jurierung(hf);
-                hf.tabelle.Rows[0].Cells["Auszeichnung"].Value = 5;
+                hf.tabelle.Rows[0].Cells["Auszeichnung"].Value = "Gold";
 
                 Menue(hf, "Wettbewerb", "Statistik");
                 Assert.Contains("Eingereichte Werke", hf.panelInhalt.Controls[0].Controls.OfType<RichTextBox>().Single().Text);

@@ -59,6 +59,7 @@ namespace MelleNor.forms.sub
                     zeile["Bildnr"] = wertung.Bildnummer;
                     zeile["Titel"] = wertung.Bildtitel;
                     zeile["Auszeichnung"] = wertung.PraemieID;
+                    zeile["PraemieText"] = ds.Tables[1].Select("PR_ID=" + wertung.PraemieID)[0]["PR_TEXT"];
 
                     int summe = 0;
                     for (int i = 0; i < wertung.Werte.Count; i++)
@@ -113,14 +114,14 @@ namespace MelleNor.forms.sub
 
                 //Erstellung Auszeichnungsspalte
                 this.Columns.Remove("Auszeichnung");
+                this.Columns.Remove("PraemieText");
                 DataGridViewComboBoxColumn comboCol = new DataGridViewComboBoxColumn();
 
-                //Binde DataSource für Auszeichnungen und Eigenschaften
-                //Combobox
-                comboCol.DataSource = ds.Tables[1];
-                comboCol.ValueMember = "PR_ID";
-                comboCol.DisplayMember = "PR_TEXT";
-                comboCol.DataPropertyName = "Auszeichnung";
+                //Auszeichnungstexte als Einträge: Mono übersetzt in der Combobox nicht zwischen
+                //ValueMember (PR_ID) und DisplayMember (PR_TEXT), PR_ID ermittelt CellValueChanged
+                foreach (DataRow pr in ds.Tables[1].Rows)
+                    comboCol.Items.Add(pr["PR_TEXT"]);
+                comboCol.DataPropertyName = "PraemieText";
                 comboCol.Name = "Auszeichnung";
                 comboCol.HeaderText = "Auszeichnung";
                 comboCol.Width = 100;
@@ -219,7 +220,7 @@ namespace MelleNor.forms.sub
 
             //Wertung aus Loop holen
             WTBWertung w = loop.getWertung(bildid);
-            int val = (int)zelle.Value;
+            int val = e.ColumnIndex == 4 ? (int)ds.Tables[1].Select("PR_TEXT='" + zelle.Value.ToString().Replace("'", "''") + "'")[0]["PR_ID"] : (int)zelle.Value;
             if (e.ColumnIndex > 5)
             {
                 w.setWert(val, jurynr);
@@ -305,6 +306,8 @@ namespace MelleNor.forms.sub
                 jurnamen[i] = name;
                 bilder.Columns.Add(new DataColumn(name, typeof(int)));
             }
+            //Text der Auszeichnung für die Auszeichnungsspalte
+            bilder.Columns.Add(new DataColumn("PraemieText", typeof(string)));
 
             ds.Tables.Add(bilder);
 
