@@ -99,6 +99,9 @@ namespace Tests
                     new object[] { parameter, g.LastLoop, f.Taldeno, new WTBFensterDelegate(e => { }) }, null))
                 {
                     OhneDialog(jp);
+                    // Wertungs- und Bildanzeige wie der Benutzer über die Häkchen einschalten
+                    ((CheckBox)Feld(jp, "checkWertanzeige")).Checked = true;
+                    ((CheckBox)Feld(jp, "checkBildanzeige")).Checked = true;
                     Rufe(jp, "btnStart_Click", null, EventArgs.Empty);
                     var boxen = (List<TextBox>)Feld(jp, "tbRow");
                     Action<string[]> eingabe = werte =>
@@ -120,8 +123,17 @@ namespace Tests
                         Image thumb = ((PictureBox)Feld(jp, "pbThumb")).Image;
                         Assert.Equal(200, Math.Max(thumb.Width, thumb.Height));
                         eingabe(new[] { "8", "9", (5 + i).ToString() });
+                        // beide Fenster zeigen das Werk, die Wertungsanzeige auch Wertungen und Summe
+                        Application.DoEvents();
+                        WTBBild bild = (WTBBild)Feld(jp, "akBild");
+                        Assert.Equal(bild.StartNr.ToString(), ((Label)Feld(jp.bildAnzeige, "labelStartnummer")).Text);
+                        Assert.Equal("Nr. " + (i + 1) + "    Startnummer " + bild.StartNr, ((Label)Feld(jp.wertungsAnzeige, "labelBildtitel")).Text);
+                        Assert.Equal(new[] { "8", "9", (5 + i).ToString(), (22 + i).ToString() },
+                            ((List<List<Label>>)Feld(jp.wertungsAnzeige, "labelRows"))[0].Select(l => l.Text));
                         Rufe(jp, "btnWeiter_Click", null, EventArgs.Empty);
                     }
+                    ((CheckBox)Feld(jp, "checkWertanzeige")).Checked = false;
+                    ((CheckBox)Feld(jp, "checkBildanzeige")).Checked = false;
                 }
 
                 g.readLoops();

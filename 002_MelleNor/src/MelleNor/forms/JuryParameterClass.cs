@@ -9,7 +9,7 @@ namespace MelleNor.forms
     {
         internal bool bildAnzeigeChecked;
         internal Point bildAnzeigeLocation;
-        internal Size bildAnzeigeSize;
+        internal Size bildAnzeigeSize = new Size(1272, 997);
         internal bool bildMitWertungChecked;
         internal string comportName = "";
         internal decimal pausevalue;
@@ -17,6 +17,6 @@ namespace MelleNor.forms
         internal bool serialInputChecked;
         internal bool wertungsAnzeigeChecked;
         internal Point wertungsAnzeigeLocation;
-        internal Size wertungsAnzeigeSize;
+        internal Size wertungsAnzeigeSize = new Size(1272, 997);
     }
 }
