@@ -110,7 +110,8 @@ namespace Tests
                         Rufe(jp, "checkWerteEingabe");
                     };
 
-                    // unter Minwertung (1) und über 10 wird nicht übernommen
+                    // unter Minwertung (1) und über 10 wird nicht übernommen, auch nicht als Korrektur einer gültigen Wertung
+                    eingabe(new[] { "", "4", "7" });
                     eingabe(new[] { "0", "11", "7" });
                     Assert.Equal(new[] { "", "", "7" }, boxen.Select(t => t.Text));
                     Assert.Equal(new[] { 0, 0, 7 }, ((WTBWertung)Feld(jp, "akWertung")).Werte);

@@ -1300,6 +1300,7 @@ namespace MelleNor.forms
                         if (val < this.loop.Minwertung || val > 10)
                         {
                             this.tbRow[i].Text = "";
+                            this.akWertung.setWert(0, i);
                         }
                         else
                         {
@@ -1314,6 +1315,7 @@ namespace MelleNor.forms
                     catch
                     {
                         this.tbRow[i].Text = "";
+                        this.akWertung.setWert(0, i);
                     }
                 }
                 if (this.akWertung.hasValidValues)
