@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
@@ -49,6 +50,44 @@ namespace Tests
             {
                 Assert.Null(JurySerialGeraet.auswerten(zeile));
             }
+
+            // Lesen: Mono öffnet eine pty oder FIFO nicht als serielle Schnittstelle (siehe stubs/ptymodem.c),
+            // daher liest die Schnittstelle hier aus einer FIFO, die ihr als geöffneter Datenstrom untergelegt wird
+            string fifo = Path.Combine(WettbewerbFixture.NeuerOrdner(), "pads");
+            System.Diagnostics.Process.Start("mkfifo", fifo).WaitForExit();
+            FileStream pads = new FileStream(fifo, FileMode.Open, FileAccess.ReadWrite);
+            JurySerialGeraet geraet = new JurySerialGeraet(fifo);
+            SerialPort port = (SerialPort)Feld(geraet, "port").GetValue(geraet);
+            object strom = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(port.GetType().Assembly.GetType("System.IO.Ports.SerialPortStream"));
+            Feld(strom, "fd").SetValue(strom, (int)pads.SafeFileHandle.DangerousGetHandle());
+            Feld(port, "stream").SetValue(port, strom);
+            Feld(port, "is_open").SetValue(port, true);
+            port.ReadTimeout = 200;
+            List<string> log = new List<string>();
+            Feld(geraet, "ERR").SetValue(geraet, new WriteToWTBErrolog((m, ex, s) => { lock (log) log.Add(m.Split('\n')[0]); }));
+
+            // ein Platz über der Zahl der Juroren (wie die Jurierung mit 3 Juroren) wird protokolliert, die nächsten Tasten kommen an
+            List<string> angekommen = new List<string>();
+            geraet.startWatch(ev => { if (ev.PlatzIndex > 2) throw new ArgumentOutOfRangeException(); lock (angekommen) angekommen.Add((ev.PlatzIndex + 1) + "," + ev.Wert); });
+            byte[] tasten = System.Text.Encoding.ASCII.GetBytes("4,9\n1,10\n2,9\n3,10\n");
+            pads.Write(tasten, 0, tasten.Length);
+            pads.Flush();
+            for (int t = 0; t < 50 && angekommen.Count < 3; t++) System.Threading.Thread.Sleep(100);
+
+            // eine geschlossene Schnittstelle beendet das Lesen (die FIFO schließt Mono selbst, nicht der Datenstrom der Schnittstelle)
+            Feld(strom, "disposed").SetValue(strom, true);
+            port.Close();
+            bool beendet = ((System.Threading.Thread)Feld(geraet, "leseThread").GetValue(geraet)).Join(2000);
+            pads.Dispose();
+            Directory.Delete(Path.GetDirectoryName(fifo), true);
+            Assert.Equal(new[] { "1,10", "2,9", "3,10" }, angekommen);
+            Assert.True(beendet);
+            Assert.Equal(new[] { "Eingabe Platz 4, Wert 9 nicht übernommen", "Fehler beim Lesen der Eingabegeräte" }, log);
+        }
+
+        static System.Reflection.FieldInfo Feld(object o, string name)
+        {
+            return o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
         }
 
         [Fact]

@@ -77,7 +77,16 @@ namespace MelleNor.forms
                     WTBEingabeEvent ev = auswerten(port.ReadLine());
                     if (ev != null && leseThread == Thread.CurrentThread)
                     {
-                        handler(ev);
+                        try
+                        {
+                            handler(ev);
+                        }
+                        catch (Exception e)
+                        {
+                            // eine Eingabe, die die Jurierung nicht annimmt (z.B. Platz über der Zahl der Juroren):
+                            // protokollieren und weiterlesen; nur eine geschlossene oder gestörte Schnittstelle beendet das Lesen
+                            ERR("Eingabe Platz " + (ev.PlatzIndex + 1) + ", Wert " + ev.Wert + " nicht übernommen\n" + e.ToString(), e, false);
+                        }
                     }
                 }
                 catch (TimeoutException)
