@@ -68,6 +68,21 @@ namespace Tests
                 f.AddWerk(9, 2, "A", false, false);
                 erw.checkStartnummerStatus();
                 Assert.Equal(WTBJuryGroup.StartnummerStatus.incomplete, erw.StartStatus);
+                // "Export" bei unvollständigen Startnummern: nur die Meldung, kein Speicherdialog, kein Exportordner
+                List<string> fenster = new List<string>();
+                FieldInfo meldung = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", Privat);
+                using (Timer zu = new Timer { Interval = 300 })
+                {
+                    zu.Tick += (s, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(m =>
+                    {
+                        fenster.Add(meldung.DeclaringType.IsInstanceOfType(m) ? (string)meldung.GetValue(m) : m.Text);
+                        m.Close();
+                    });
+                    zu.Start();
+                    Rufe(info, "btnExport_Click", null, EventArgs.Empty);
+                }
+                Assert.Equal(new[] { "Für " + erw.ID + " Erw. wurde noch keine Startliste generiert.\nDie Liste wird nicht exportiert." }, fenster);
+                Assert.False(System.IO.Directory.Exists(System.IO.Path.Combine(f.Ordner, "Export")));
                 info.createStartliste(WTBJuryGroup.CreateModus.partiell);
                 Assert.Equal(new long[] { 1, 2, 3, 4, 5 }, Startnummern(f, erw));
                 Assert.Equal(5, erw.getBildByID(9).StartNr);

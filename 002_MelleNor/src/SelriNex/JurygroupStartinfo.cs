@@ -348,7 +348,7 @@ namespace MelleNor.forms
         {
             try
             {
-                ExportStartliste export = new ExportStartliste(group, taldeno);
+                exportStartliste();
             }catch(Exception ex)
             {
                 ERR("Fehler beim Exportieren der Startnummer", ex, true);
