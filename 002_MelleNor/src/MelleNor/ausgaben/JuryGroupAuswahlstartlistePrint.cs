@@ -76,6 +76,8 @@ namespace MelleNor.ausgaben
                 if (printDialog.ShowDialog() == DialogResult.OK)
                 {
                     previewstate = false;
+                    // nach der Vorschau steckt unter Mono noch ihr PrintController im Dokument: ohne ihn geht der Auftrag an den Drucker
+                    printDocument.PrintController = new StandardPrintController();
                     printDocument.Print();
                 }
             }
@@ -162,6 +164,8 @@ namespace MelleNor.ausgaben
                 //Y wird an den oberen Rand gesetzt.
                 y = leftpagebounds.Top - hardY;
                 Graphics gr = e.Graphics;
+                // unter Mono kommt Text beim Drucker in Punkt statt in 1/100 Zoll an (Linien, Bilder nicht): Einheit Punkt mal 0,72 gibt beidem 1/100 Zoll wie in der Vorschau
+                if (!printDocument.PrintController.IsPreview) { gr.PageUnit = GraphicsUnit.Point; gr.ScaleTransform(0.72f, 0.72f); }
                 size = gr.MeasureString("J", fonts[0]);
                 float ystrwidth = size.Height;
                 //die Y-Position des Seitenende bzw. der Fußzeile.

@@ -75,6 +75,8 @@ namespace MelleNor.ausgaben
                 if (printDialog.ShowDialog() == DialogResult.OK)
                 {
                     previewstate = false;
+                    // nach der Vorschau steckt unter Mono noch ihr PrintController im Dokument: ohne ihn geht der Auftrag an den Drucker
+                    printDocument.PrintController = new StandardPrintController();
                     printDocument.Print();
                 }
             }
@@ -150,6 +152,8 @@ namespace MelleNor.ausgaben
 
                 y = marginbounds.Top - hardY;
                 Graphics graphics = e.Graphics;
+                // unter Mono kommt Text beim Drucker in Punkt statt in 1/100 Zoll an (Linien, Bilder nicht): Einheit Punkt mal 0,72 gibt beidem 1/100 Zoll wie in der Vorschau
+                if (!printDocument.PrintController.IsPreview) { graphics.PageUnit = GraphicsUnit.Point; graphics.ScaleTransform(0.72f, 0.72f); }
                 size = graphics.MeasureString("J", fonts[0]);
                 int lineheight = (int)size.Height;
                 int bottomlimit = marginbounds.Bottom + lineheight-hardY;

@@ -299,7 +299,8 @@ namespace MelleNor.forms
             leiste.Controls.AddRange(new Control[] { neuesLabel("Jurygruppe"), cbJurygruppe, neuesLabel("Durchgang"), cbDurchgang, checkNurAnnahmen,
                 neuerButton("Jurieren", delegate { oeffneJurierung(); }),
                 neuerButton("Neuer Durchgang", delegate { durchgangAnlegen(); }),
-                neuerButton("Startliste", delegate { if (AktiverDurchgang != null) new JuryLoopStartlistePrint(AktiverDurchgang).preview(); }),
+                // die Druckschaltfläche der Vorschau druckt unter Mono nicht: nach der Vorschau folgt der Druckdialog
+                neuerButton("Startliste", delegate { if (AktiverDurchgang != null) { JuryLoopStartlistePrint liste = new JuryLoopStartlistePrint(AktiverDurchgang); liste.preview(); liste.printListe(); } }),
                 neuerButton("Auswahlliste", delegate { auswahllisteDrucken(); }) });
             panelTabelle = new Panel();
             panelTabelle.Dock = DockStyle.Fill;
@@ -431,7 +432,12 @@ namespace MelleNor.forms
                 return;
             DurchgangDialog dialog = new DurchgangDialog(wtb.JurorZ, false);
             if (dialog.ShowDialog(this) == DialogResult.OK)
-                new JuryGroupAuswahlstartlistePrint(AktiverDurchgang, (int)dialog.Mindestsumme).preview();
+            {
+                JuryGroupAuswahlstartlistePrint liste = new JuryGroupAuswahlstartlistePrint(AktiverDurchgang, (int)dialog.Mindestsumme);
+                liste.preview();
+                // die Druckschaltfläche der Vorschau druckt unter Mono nicht: nach der Vorschau folgt der Druckdialog
+                liste.printListe();
+            }
         }
 
         #endregion
