@@ -105,6 +105,8 @@ namespace MelleNor.forms
             try
             {
                 Graphics g = e.Graphics;
+                // unter Mono kommt Text beim Drucker in Punkt statt in 1/100 Zoll an (Linien, Bilder nicht): Einheit Punkt mal 0,72 gibt beidem 1/100 Zoll wie in der Vorschau
+                if (!pd.PrintController.IsPreview) { g.PageUnit = GraphicsUnit.Point; g.ScaleTransform(0.72f, 0.72f); }
                 Pen b = Pens.Black;
                 Brush bb = Brushes.Black;
                 Brush bb1 = Brushes.Red;
@@ -210,6 +212,8 @@ namespace MelleNor.forms
                     return;
                 }
                 preview = false;
+                // die Vorschau lässt unter Mono ihren PrintController im Dokument, der Druckdialog seinen: jeder Auftrag beginnt mit dem Standard
+                pd.PrintController = new StandardPrintController();
                 printDialog.Document = pd;
                 if (printDialog.ShowDialog() == DialogResult.OK)
                 {
@@ -230,6 +234,7 @@ namespace MelleNor.forms
                     MessageBox.Show("Es sind keine Etiketten zu Drucken.");
                     return;
                 }
+                pd.PrintController = new StandardPrintController();
                 printPreviewDialog.Document = pd;
                 if (printPreviewDialog.ShowDialog() == DialogResult.OK)
                 {
