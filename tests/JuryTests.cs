@@ -73,7 +73,7 @@ namespace Tests
                 FieldInfo meldung = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", Privat);
                 using (Timer zu = new Timer { Interval = 300 })
                 {
-                    zu.Tick += (s, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(m =>
+                    zu.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList().ForEach(m =>
                     {
                         fenster.Add(meldung.DeclaringType.IsInstanceOfType(m) ? (string)meldung.GetValue(m) : m.Text);
                         m.Close();
