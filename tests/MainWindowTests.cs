@@ -110,11 +110,41 @@ namespace Tests
                 Feld(panel, "tbName").Text = "Eisenbahn Datei";
                 ((ComboBox)Feld(panel, "comboThema")).SelectedItem = "A";
                 Feld(panel, "panelKats").Controls.OfType<CheckBox>().Single(c => c.Text == "3").Checked = true;
+                // je Tabelle mehrere neue Zeilen, wie die Bearbeitung sie anlegt: Zeile für neue Einträge aus der letzten Zeile betreten,
+                // Zellen bearbeiten, Zeile wechseln; die unvollständige lehnt die Prüfung der Tabelle ab
+                void Zeile(string tabelle, params string[] werte)
+                {
+                    DataGridView dg = (DataGridView)Feld(define, tabelle);
+                    dg.CurrentCell = dg[0, dg.NewRowIndex - 1];
+                    dg.CurrentCell = dg[0, dg.NewRowIndex];
+                    int zeile = dg.CurrentCell.RowIndex;
+                    for (int i = 0; i < werte.Length; i++)
+                    {
+                        dg.CurrentCell = dg[i, zeile];
+                        dg.BeginEdit(true);
+                        dg.EditingControl.Text = werte[i];
+                        dg.EndEdit();
+                    }
+                    dg.CurrentCell = dg[0, 0];
+                }
+                string Ids(string tabelle) { return string.Join(",", ((DataGridView)Feld(define, tabelle)).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value)); }
+                Zeile("dgThemen", "C", "Natur", "2");
+                Zeile("dgThemen", "D", "Sport", "3");
+                Zeile("dgThemen", "E", "ohne Anzahl");
+                Zeile("dgKats", "6", "Beamer");
+                Zeile("dgKats", "7", "Druck");
+                Zeile("dgPraemien", "6", "Lob", "6");
+                Zeile("dgPraemien", "7", "Sonderpreis", "7");
                 string datei = Path.Combine(WettbewerbFixture.NeuerOrdner(), "test.wtb");
                 typeof(WTBDefine).GetMethod("saveWTB", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(define, new object[] { datei });
                 define.ladeDefinition(datei);
                 panel = Feld(define, "panelGruppen").Controls.OfType<WTBGruppenPanel>().Single();
                 Assert.Equal("A1 Eisenbahn Datei A 3", panel.GruppenID + " " + panel.Gruppenname + " " + panel.ThemaID + " " + string.Join(",", panel.SelectedKatIDs));
+                Assert.Equal("A,B,C,D,", Ids("dgThemen"));
+                Assert.Equal("1,2,3,4,5,6,7,", Ids("dgKats"));
+                Assert.Equal("0,1,2,3,4,5,6,7,", Ids("dgPraemien"));
+                Zeile("dgThemen", "F", "Makro", "1");
+                Assert.Equal("A,B,C,D,F,", Ids("dgThemen"));
 
                 ((Button)define.Controls.Find("btnExit", true)[0]).PerformClick();
                 Assert.Same(autoren, hf.panelInhalt.Controls.Cast<Control>().Single());

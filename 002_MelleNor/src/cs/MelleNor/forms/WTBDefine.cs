@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Security.Cryptography;
 using System.IO;
+using System.Reflection;
 
 using TALDENOWettbewerb;
 using EvvaTor;
@@ -147,6 +148,8 @@ namespace MelleNor.forms {
                 this.dgThemen.UserDeletedRow += new DataGridViewRowEventHandler( dgThemen_UserDeletedRow );
                 this.dgThemen.RowValidated += new DataGridViewCellEventHandler( dgThemen_RowValidated );
                 this.dgThemen.RowValidating += new DataGridViewCellCancelEventHandler( dgThemen_RowValidating );
+                this.dgThemen.RowEnter += new DataGridViewCellEventHandler( dgThemen_ZeileGewechselt );
+                this.dgThemen.Leave += new EventHandler( dgThemen_ZeileGewechselt );
                 this.dgThemen.Update();
 
                 this.updating = false;
@@ -204,10 +207,14 @@ namespace MelleNor.forms {
         private void dgThemen_RowValidated( object sender, DataGridViewCellEventArgs e ) {
             if ( this.themanew ) {
                 this.themanew = false;
-                this.dgThemen.AllowUserToAddRows = true;
+                this.neueZeileErlauben( this.dgThemen );
             }
             this.updateThemenInJurygruppen();
 
+        }
+
+        private void dgThemen_ZeileGewechselt( object sender, EventArgs e ) {
+            this.zeileGewechselt( this.dgThemen, this.themen, e, this.dgThemen_RowValidating, this.dgThemen_RowValidated );
         }
 
         private void dgThemen_UserDeletedRow( object sender, DataGridViewRowEventArgs e ) {
@@ -243,6 +250,8 @@ namespace MelleNor.forms {
                 this.dgPraemien.UserAddedRow += new DataGridViewRowEventHandler( dgPraemien_UserAddedRow );
                 this.dgPraemien.RowValidating += new DataGridViewCellCancelEventHandler( dgPraemien_RowValidating );
                 this.dgPraemien.RowValidated += new DataGridViewCellEventHandler( dgPraemien_RowValidated );
+                this.dgPraemien.RowEnter += new DataGridViewCellEventHandler( dgPraemien_ZeileGewechselt );
+                this.dgPraemien.Leave += new EventHandler( dgPraemien_ZeileGewechselt );
 
                 this.dgPraemien.Update();
 
@@ -283,8 +292,43 @@ namespace MelleNor.forms {
         private void dgPraemien_RowValidated( object sender, DataGridViewCellEventArgs e ) {
             if ( this.praemienew ) {
                 this.praemienew = false;
-                this.dgPraemien.AllowUserToAddRows = true;
+                this.neueZeileErlauben( this.dgPraemien );
             }
+        }
+
+        private void dgPraemien_ZeileGewechselt( object sender, EventArgs e ) {
+            this.zeileGewechselt( this.dgPraemien, this.praemien, e, this.dgPraemien_RowValidating, this.dgPraemien_RowValidated );
+        }
+
+        // Mono löst RowValidating und RowValidated nie aus, RowEnter aber bei jedem Zellwechsel: betritt der Benutzer eine andere als
+        // die letzte Zeile (nur dort steht eine neue) oder verlässt er die Tabelle, laufen hier die Prüfungen; eine abgelehnte neue Zeile fällt weg
+        private void zeileGewechselt( DataGridView dg, IList liste, EventArgs e, DataGridViewCellCancelEventHandler validating, DataGridViewCellEventHandler validated ) {
+            DataGridViewCellEventArgs z = e as DataGridViewCellEventArgs;
+            if ( z != null && z.RowIndex == dg.NewRowIndex && z.RowIndex == liste.Count && dg.CurrentCell != null && dg.CurrentCell.RowIndex == z.RowIndex ) {
+                // Mono ersetzt die betretene Zeile für neue Einträge durch einen neuen Eintrag; ist sie dabei noch die aktuelle Zelle (Enter,
+                // Tab oder Pfeil aus der letzten Zeile), legt es zwei an und endet mit einer Ausnahme. Daher vorher keine aktuelle Zelle
+                dg.CurrentCell = null;
+            }
+            int zeile = liste.Count - 1;
+            if ( zeile < 0 || ( z != null && z.RowIndex == zeile ) ) {
+                return;
+            }
+            DataGridViewCellCancelEventArgs c = new DataGridViewCellCancelEventArgs( 0, zeile );
+            validating( dg, c );
+            if ( c.Cancel ) {
+                liste.RemoveAt( zeile );
+            }
+            validated( dg, new DataGridViewCellEventArgs( 0, zeile ) );
+        }
+
+        // Mono: nach UserAddedRow mit AllowUserToAddRows = false bleibt new_row_editing gesetzt, und es zeigt keine Zeile für neue Einträge mehr
+        // (zurück setzen es nur CancelEdit und EndEdit auf dieser Zeile, die dabei gleich den nächsten Eintrag anlegen)
+        private void neueZeileErlauben( DataGridView dg ) {
+            FieldInfo f = typeof( DataGridView ).GetField( "new_row_editing", BindingFlags.NonPublic | BindingFlags.Instance );
+            if ( f != null ) {
+                f.SetValue( dg, false );
+            }
+            dg.AllowUserToAddRows = true;
         }
 
         private void dgPraemien_UserAddedRow( object sender, DataGridViewRowEventArgs e ) {
@@ -330,6 +374,8 @@ namespace MelleNor.forms {
                 this.dgKats.RowValidated += new DataGridViewCellEventHandler( dgKats_RowValidated );
                 this.dgKats.UserAddedRow += new DataGridViewRowEventHandler( dgKats_UserAddedRow );
                 this.dgKats.UserDeletedRow += new DataGridViewRowEventHandler( dgKats_UserDeletedRow );
+                this.dgKats.RowEnter += new DataGridViewCellEventHandler( dgKats_ZeileGewechselt );
+                this.dgKats.Leave += new EventHandler( dgKats_ZeileGewechselt );
             }
             catch ( Exception e ) {
                 throw e;
@@ -343,11 +389,15 @@ namespace MelleNor.forms {
 
         void dgKats_RowValidated( object sender, DataGridViewCellEventArgs e ) {
             if ( this.katnew ) {
-                this.dgKats.AllowUserToAddRows = true;
+                this.neueZeileErlauben( this.dgKats );
                 this.katnew = false;
             }
 
             updateKatsInJurygruppen();
+        }
+
+        private void dgKats_ZeileGewechselt( object sender, EventArgs e ) {
+            this.zeileGewechselt( this.dgKats, this.kats, e, this.dgKats_RowValidating, this.dgKats_RowValidated );
         }
 
         void dgKats_UserDeletingRow( object sender, DataGridViewRowCancelEventArgs e ) {
