@@ -100,6 +100,11 @@ namespace MelleNor.ausgaben
                     previewstate = false;
                     printDocument.Print();
                 }
+                else
+                {
+                    // die Druckschaltfläche der Vorschau druckt unter Mono nicht: nach der Vorschau folgt der Druckdialog
+                    printListe();
+                }
             }
             catch (Exception e)
             {

@@ -298,8 +298,7 @@ namespace MelleNor.forms
             leiste.Controls.AddRange(new Control[] { neuesLabel("Jurygruppe"), cbJurygruppe, neuesLabel("Durchgang"), cbDurchgang, checkNurAnnahmen,
                 neuerButton("Jurieren", delegate { oeffneJurierung(); }),
                 neuerButton("Neuer Durchgang", delegate { durchgangAnlegen(); }),
-                // die Druckschaltfläche der Vorschau druckt unter Mono nicht: nach der Vorschau folgt der Druckdialog
-                neuerButton("Startliste", delegate { if (AktiverDurchgang != null) { JuryLoopStartlistePrint liste = new JuryLoopStartlistePrint(AktiverDurchgang); liste.preview(); liste.printListe(); } }),
+                neuerButton("Startliste", delegate { if (AktiverDurchgang != null) new JuryLoopStartlistePrint(AktiverDurchgang).preview(); }),
                 neuerButton("Auswahlliste", delegate { auswahllisteDrucken(); }) });
             panelTabelle = new Panel();
             panelTabelle.Dock = DockStyle.Fill;
@@ -431,12 +430,7 @@ namespace MelleNor.forms
                 return;
             DurchgangDialog dialog = new DurchgangDialog(wtb.JurorZ, false);
             if (dialog.ShowDialog(this) == DialogResult.OK)
-            {
-                JuryGroupAuswahlstartlistePrint liste = new JuryGroupAuswahlstartlistePrint(AktiverDurchgang, (int)dialog.Mindestsumme);
-                liste.preview();
-                // die Druckschaltfläche der Vorschau druckt unter Mono nicht: nach der Vorschau folgt der Druckdialog
-                liste.printListe();
-            }
+                new JuryGroupAuswahlstartlistePrint(AktiverDurchgang, (int)dialog.Mindestsumme).preview();
         }
 
         #endregion

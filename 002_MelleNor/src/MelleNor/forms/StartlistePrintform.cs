@@ -24,8 +24,6 @@ namespace MelleNor.forms
         public void preview()
         {
             print.preview();
-            // die Druckschaltfläche der Vorschau druckt unter Mono nicht: nach der Vorschau folgt der Druckdialog
-            print.printListe();
         }
     }
 }
