@@ -74,6 +74,8 @@ namespace Tests
             Assert.Equal("Schweiz", wieder.getLandByID("CH").Landame);
             Assert.Equal(new long[] { 14 }, wieder.getLandByID("CH").BezirkeIDs);
             Assert.Equal(24, wieder.getGruppeByNr("CH", 2, 4).ID);
+            // eine Datenbank, die sich nicht anlegen lässt, meldet der Konstruktor, statt ohne Verbindung weiterzumachen
+            Assert.ThrowsAny<Exception>(() => new TALDENOData(Path.Combine(Path.GetDirectoryName(file), "fehlt", "autoren.db"), true));
         }
 
         [Fact]

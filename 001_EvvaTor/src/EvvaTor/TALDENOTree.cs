@@ -67,6 +67,8 @@ namespace EvvaTor
         akLand = null;
         akBezirk = null;
         akGruppe = null;
+        if (selNode == null)
+          return;
 
         long number=-1;
         long numberG=-1;

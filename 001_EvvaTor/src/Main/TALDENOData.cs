@@ -38,8 +38,9 @@ namespace EvvaTor
                 bswdb = new BSWdb(autorenDbfile);
                 readTALDENOData();
 	        }
-	        catch (Exception) 
+	        catch (Exception e) 
 	        {
+	            throw e;
 	        }
         }
 

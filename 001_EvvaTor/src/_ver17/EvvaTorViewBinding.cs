@@ -20,6 +20,7 @@ namespace EvvaTor
             autorItems.Sort(
                 new TALDENOAutorComparer(prop, direction.Equals(ListSortDirection.Descending)));
             isSorted = true;            
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
         protected override bool SupportsSortingCore

@@ -15,7 +15,18 @@ namespace MelleNor
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             einstellungenSetzen(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-            Application.Run(new Hauptfenster(Settings.Default.AutorenDB));
+            Hauptfenster hauptfenster;
+            try
+            {
+                hauptfenster = new Hauptfenster(Settings.Default.AutorenDB);
+            }
+            catch (Exception e)
+            {
+                // ohne lesbare Autorendaten startet das Programm nicht
+                EvvaTorDelegates.WriteToErrorLog("Fehler beim Öffnen der Autorendaten " + Settings.Default.AutorenDB + "\n" + e.Message, e, true);
+                return;
+            }
+            Application.Run(hauptfenster);
         }
 
         /// <summary>
