@@ -69,19 +69,8 @@ namespace Tests
                 erw.checkStartnummerStatus();
                 Assert.Equal(WTBJuryGroup.StartnummerStatus.incomplete, erw.StartStatus);
                 // "Export" bei unvollständigen Startnummern: nur die Meldung, kein Speicherdialog, kein Exportordner
-                List<string> fenster = new List<string>();
-                FieldInfo meldung = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", Privat);
-                using (Timer zu = new Timer { Interval = 300 })
-                {
-                    zu.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList().ForEach(m =>
-                    {
-                        fenster.Add(meldung.DeclaringType.IsInstanceOfType(m) ? (string)meldung.GetValue(m) : m.Text);
-                        m.Close();
-                    });
-                    zu.Start();
-                    Rufe(info, "btnExport_Click", null, EventArgs.Empty);
-                }
-                Assert.Equal(new[] { "Für " + erw.ID + " Erw. wurde noch keine Startliste generiert.\nDie Liste wird nicht exportiert." }, fenster);
+                Assert.Equal(new[] { "Für " + erw.ID + " Erw. wurde noch keine Startliste generiert.\nDie Liste wird nicht exportiert." },
+                    MainWindowTests.MitDialogen(() => Rufe(info, "btnExport_Click", null, EventArgs.Empty)));
                 Assert.False(System.IO.Directory.Exists(System.IO.Path.Combine(f.Ordner, "Export")));
                 info.createStartliste(WTBJuryGroup.CreateModus.partiell);
                 Assert.Equal(new long[] { 1, 2, 3, 4, 5 }, Startnummern(f, erw));
@@ -94,6 +83,10 @@ namespace Tests
                 b.createStartliste();
                 Assert.Equal(new long[] { 1, 2, 3 }, Startnummern(f, b));
 
+                // Löschen, die Warnung abgebrochen: Startnummern und Durchgang bleiben
+                Assert.Single(MainWindowTests.MitDialogen(() => info.deleteStartListen(true)));
+                Assert.Equal(new long[] { 1, 2, 3, 4, 5 }, Startnummern(f, erw));
+                Assert.Equal(1L, f.Wtb.Sqlite.executeQuery("select count(*) from JURYLOOPS where JURY_ID=" + erw.ID).Rows[0][0]);
                 info.deleteStartListen(false);
                 Assert.Equal(WTBJuryGroup.StartnummerStatus.none, erw.StartStatus);
                 Assert.All(Startnummern(f, erw), n => Assert.Equal(-1, n));

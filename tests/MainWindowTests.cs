@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -26,6 +27,35 @@ namespace Tests
             ToolStripMenuItem m = hf.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text.Replace("&", "") == menu);
             m.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text.Replace("&", "") == eintrag).PerformClick();
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// führt die Aktion aus; jede modale Meldung wird geschlossen (wie Abbrechen) und ihr Text geliefert,
+        /// ein Dateidialog mit dem Pfad datei beantwortet
+        /// </summary>
+        internal static List<string> MitDialogen(Action aktion, string datei = null)
+        {
+            List<string> texte = new List<string>();
+            FieldInfo meldung = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            IEnumerable<Control> Alle(Control c) { return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Alle(k))); }
+            using (Timer zu = new Timer { Interval = 300 })
+            {
+                zu.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList().ForEach(m =>
+                {
+                    ComboBox name = Alle(m).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (datei != null && name != null)
+                    {
+                        name.Text = datei;
+                        ((Button)m.AcceptButton).PerformClick();
+                        return;
+                    }
+                    texte.Add(meldung.DeclaringType.IsInstanceOfType(m) ? (string)meldung.GetValue(m) : m.Text);
+                    m.Close();
+                });
+                zu.Start();
+                aktion();
+            }
+            return texte;
         }
 
         [Fact]
@@ -145,6 +175,34 @@ namespace Tests
                 Assert.Equal("0,1,2,3,4,5,6,7,", Ids("dgPraemien"));
                 Zeile("dgThemen", "F", "Makro", "1");
                 Assert.Equal("A,B,C,D,F,", Ids("dgThemen"));
+
+                // Speichern mit Fehlern (ohne Kurztitel): nichts geschrieben, die Eingaben bleiben stehen
+                Button Knopf(string name) { return (Button)Feld(define, name); }
+                Feld(define, "tbTitel").Text = "Geändert";
+                Feld(define, "tbKurztitel").Text = "";
+                Assert.StartsWith("Fehler in der Ausschreibung:\nKein Kurztitel", MitDialogen(Knopf("btnSave").PerformClick).Single());
+                Assert.Equal("Geändert", Feld(define, "tbTitel").Text);
+                Assert.Contains("<Titel>Test<", File.ReadAllText(datei));
+                // gleicher Dateiname in einem anderen Ordner: dorthin gespeichert, die geladene Datei bleibt
+                string kopie = Path.Combine(WettbewerbFixture.NeuerOrdner(), "test.wtb");
+                Feld(define, "tbKurztitel").Text = "T";
+                MitDialogen(Knopf("btnSaveAs").PerformClick, kopie);
+                Assert.Contains("<Titel>Geändert<", File.ReadAllText(kopie));
+                Assert.Contains("<Titel>Test<", File.ReadAllText(datei));
+                // Neu nach dem Laden: Speichern fragt nach der Datei, statt die zuletzt gespeicherte zu überschreiben
+                Knopf("btnNew").PerformClick();
+                Feld(define, "tbTitel").Text = "Neu";
+                Feld(define, "tbKurztitel").Text = "N";
+                Knopf("btnAdd").PerformClick();
+                panel = Feld(define, "panelGruppen").Controls.OfType<WTBGruppenPanel>().Single();
+                Feld(panel, "tbID").Text = "B1";
+                Feld(panel, "tbName").Text = "Frei";
+                ((ComboBox)Feld(panel, "comboThema")).SelectedItem = "B";
+                Feld(panel, "panelKats").Controls.OfType<CheckBox>().Single(c => c.Text == "3").Checked = true;
+                string neu = Path.Combine(WettbewerbFixture.NeuerOrdner(), "neu.wtb");
+                MitDialogen(Knopf("btnSave").PerformClick, neu);
+                Assert.Contains("<Titel>Neu<", File.ReadAllText(neu));
+                Assert.Contains("<Titel>Geändert<", File.ReadAllText(kopie));
 
                 ((Button)define.Controls.Find("btnExit", true)[0]).PerformClick();
                 Assert.Same(autoren, hf.panelInhalt.Controls.Cast<Control>().Single());

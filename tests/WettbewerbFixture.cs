@@ -116,7 +116,7 @@ namespace Tests
         }
 
         // leere Zeile mit den Spalten der Tabelle, gefüllt mit den Paaren Spalte, Wert
-        private static DataRow Zeile(string datei, string tabelle, params object[] werte)
+        internal static DataRow Zeile(string datei, string tabelle, params object[] werte)
         {
             DataTable dt = new DataTable();
             using (SQLiteConnection con = new SQLiteConnection("Data Source=" + datei))

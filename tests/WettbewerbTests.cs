@@ -138,6 +138,20 @@ namespace Tests
                 filter.grpid = 1;
                 filter.autid = 2;
                 Assert.Equal("2:3", Punkte(data.getAutorenPunkte(filter), p => p.AutorID));
+
+                // Land ohne jurierte Werke: Autor 6 (RP) nur mit einem Werk der Gruppe C, die die Ausschreibung nicht hat
+                string db = Path.Combine(f.Dir, "autoren.db");
+                f.Taldeno.saveLand(new EvvaTor.TALDENOLand(WettbewerbFixture.Zeile(db, "LAENDER", "LND_ID", "RP", "LND_NAME", "Rheinland-Pfalz")));
+                f.Taldeno.saveBezirk(new EvvaTor.TALDENOBezirk(WettbewerbFixture.Zeile(db, "BEZIRKE", "BEZ_ID", 4, "BEZ_LND_ID", "RP", "BEZ_NR", 4, "BEZ_NAME", "Bezirk 4")));
+                f.Taldeno.saveGruppe(new EvvaTor.TALDENOGruppe(WettbewerbFixture.Zeile(db, "GRUPPEN", "GRP_ID", 4, "GRP_BEZ_ID", 4, "GRP_NR", 1, "GRP_NAME", "Gruppe 4")));
+                f.Taldeno.saveAutor(new EvvaTor.TALDENOAutor(WettbewerbFixture.Zeile(db, "AUTOREN_VIEW", "AUT_ID", 6, "AUT_GRP_ID", 4, "AUT_NR", 6, "AUT_NAME1", "Name6")));
+                f.AddWerk(9, 6, "C", false, false);
+                f.Wtb.oeffnen(f.Ordner, f.Taldeno);
+                data = new WTBStatistik(f.Wtb);
+                filter = new PunkteFilter { landid = "", bezid = -1, grpid = -1, autid = -1 };
+                Assert.Equal("Gruppe 1:8,Gruppe 2:7,Gruppe 4:0", Punkte(data.getGruppenPunkte(filter), p => p.Gruppe));
+                Assert.Equal("1:5,2:3,3:7,4:3", Punkte(data.getAutorenPunkte(filter), p => p.AutorID));
+                Assert.Contains("Bezirk 4", new MelleNor.forms.sub.StatistikRTF(data).Text);
             }
         }
 

@@ -197,7 +197,8 @@ namespace MelleNor.forms
         {
             try
             {
-                resetStartnummern(ask);
+                if (!resetStartnummern(ask))
+                    return;
                 resetBilder();
                 deleteLoops();
                 group.checkStartnummerStatus();
@@ -209,7 +210,7 @@ namespace MelleNor.forms
             }
         }
 
-        private void resetStartnummern(bool ask)
+        private bool resetStartnummern(bool ask)
         {
             try
             {
@@ -217,12 +218,13 @@ namespace MelleNor.forms
                 {
                     DialogResult rueck = MessageBox.Show("Die Startnummern der Jurygruppe " + group.WtbGruppe.ID + " " + group.AutorGruppeString + " werden zurückgesetzt und alle Wertungen werden gelöscht.", "Achtung", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                     if (rueck == DialogResult.Cancel)
-                        return;
+                        return false;
                 }
                 deleteLoops();
 
                 string sql = "update BILDER set BILD_STARTNR=-1 where " + group.getBildgruppeSQL();
                 group.wtb.Sqlite.executeCommand(sql);
+                return true;
 
             }catch(Exception ex)
             {

@@ -76,7 +76,7 @@ namespace MelleNor.data
             if (order == 0) { sql += " order by BILD_NUMMER"; }
             else { sql += " order by BILD_STARTNR"; }
             DataTable dt = wtb.Sqlite.executeQuery(sql);
-            StringBuilder sb = new StringBuilder(Int32.MaxValue-1);
+            StringBuilder sb = new StringBuilder();
             foreach (DataRow row in dt.Rows)
             {
                 long startnr = -1;

@@ -137,6 +137,10 @@ namespace MelleNor.forms.sub
                 this.Columns[1].Width = 30;
 
                 //Event
+                this.CellValidating -= new DataGridViewCellValidatingEventHandler(JuryWertungstabelle_CellValidating);
+                this.CellValueChanged -= new DataGridViewCellEventHandler(JuryWertungstabelle_CellValueChanged);
+                this.RowValidated -= new DataGridViewCellEventHandler(JuryWertungstabelle_RowValidated);
+                this.DataError -= new DataGridViewDataErrorEventHandler(JuryWertungstabelle_DataError);
                 this.CellValidating += new DataGridViewCellValidatingEventHandler(JuryWertungstabelle_CellValidating);
                 this.CellValueChanged+=new DataGridViewCellEventHandler(JuryWertungstabelle_CellValueChanged);
                 this.RowValidated+=new DataGridViewCellEventHandler(JuryWertungstabelle_RowValidated);

@@ -566,6 +566,10 @@ namespace MelleNor.data
                 TALDENOAutor autor;
                 TALDENOGruppe grp;
 
+                // jede Gruppe der Teilnehmerdaten, auch ohne jurierte Werke (leere Autorenliste), damit auch ihr Bezirk und Land
+                foreach (long id in this.taldeno.Gruppen.Keys)
+                    this.gruppenkeys.Add(id, new List<long>());
+
                 foreach (long id in this.autorenkeys.Keys)
                 {
                     autor = this.taldeno.getAutorByID(id);

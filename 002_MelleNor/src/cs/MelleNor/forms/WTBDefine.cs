@@ -493,8 +493,9 @@ namespace MelleNor.forms {
                     return;
                 }
             }
-            this.saveWTB( wtbfullname );
-            this.ladeDefinition( wtbfullname );
+            if ( this.saveWTB( wtbfullname ) ) {
+                this.ladeDefinition( wtbfullname );
+            }
         }
 
         private void btnSaveAs_Click_1( object sender, EventArgs e ) {
@@ -504,13 +505,13 @@ namespace MelleNor.forms {
                 // die Zuordnung aufheben
                 if ( !Path.GetFileName( wtbfullname ).Equals( Path.GetFileName( fn ) ) ) {
                     this.wtb.ID = "";
-                    wtbfullname = fn;
                 }
+                wtbfullname = fn;
                 this.saveWTB( wtbfullname );
             }
         }
 
-        private void saveWTB( string savename ) {
+        private bool saveWTB( string savename ) {
 
             List<string> errors = new List<string>();
             try {
@@ -643,11 +644,13 @@ namespace MelleNor.forms {
 
                     WTBXml xml = new WTBXml();
                     xml.writeDefinition( savename, this.wtb );
+                    return true;
                 }
             }
             catch ( Exception e ) {
                 MessageBox.Show( e.ToString() );
             }
+            return false;
         }
 
         private string getSaveName() {
@@ -812,6 +815,8 @@ namespace MelleNor.forms {
             try {
                 // alles löschen
                 this.resetform();
+                this.wtbfullname = "";
+                this.wtbfilename = "";
                 this.neueAusschreibung();
             }
             catch ( Exception Exc ) {
