@@ -42,9 +42,8 @@ namespace Tests
                 typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(form, null);
                 Func<string, FieldInfo> feld = n => typeof(WTBConvert).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance);
                 Action<string> aufruf = n => typeof(WTBConvert).GetMethod(n, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
-                List<string> meldungen = new List<string>();
+                List<string> meldungen;
                 using (form)
-                using (Timer zu = new Timer { Interval = 300 })
                 {
                     aufruf("InitializeComponent");
                     feld("dbfile").SetValue(form, f.Ordner + "\\Bilder.db");
@@ -53,18 +52,11 @@ namespace Tests
                     aufruf("checkDB");
                     form.Show();
                     // jede MessageBox ("Fertig" am Ende, sonst Fehlertexte) merken und schließen
-                    FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    zu.Tick += (s, e) =>
+                    meldungen = MainWindowTests.MitDialogen(() =>
                     {
-                        foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => text.DeclaringType.IsInstanceOfType(m)).ToList())
-                        {
-                            meldungen.Add((string)text.GetValue(m));
-                            m.Close();
-                        }
-                    };
-                    zu.Start();
-                    ((Button)feld("button1").GetValue(form)).PerformClick();
-                    ((Button)feld("button2").GetValue(form)).PerformClick();
+                        ((Button)feld("button1").GetValue(form)).PerformClick();
+                        ((Button)feld("button2").GetValue(form)).PerformClick();
+                    });
                     Assert.Equal("Neue Jury-DB", ((Label)feld("labelInfo").GetValue(form)).Text);
                     ((WTBSQLite)feld("sqlite").GetValue(form)).close();
                 }

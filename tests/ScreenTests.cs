@@ -132,21 +132,7 @@ namespace Tests
                 string datei = Path.Combine(f.Dir, "Statistik.xml");
                 PunkteFilter filter = new PunkteFilter { landid = "", bezid = -1, grpid = -1, autid = -1 };
                 // ein Fehler beim Export kommt als MessageBox "Programmfehler": schließen statt hängen
-                bool fehler = false;
-                using (Timer zu = new Timer { Interval = 1000 })
-                {
-                    zu.Tick += (s, e) =>
-                    {
-                        foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Text == "Programmfehler").ToList())
-                        {
-                            fehler = true;
-                            m.Close();
-                        }
-                    };
-                    zu.Start();
-                    new XMLWorkbook(new WTBStatistik(f.Wtb), filter, datei);
-                }
-                Assert.False(fehler, "Fehlermeldung beim Export");
+                Assert.Empty(MainWindowTests.MitDialogen(() => new XMLWorkbook(new WTBStatistik(f.Wtb), filter, datei)));
 
                 XmlDocument doc = new XmlDocument();
                 doc.Load(datei);
