@@ -4,6 +4,8 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build tests/Tests.csproj -nologo -v q
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net452/xunit.console.exe"
+# Monos Dateidialog weicht auf ~/Desktop aus, wenn sein zuletzt benutzter Ordner (ein gelöschter Testordner) fehlt
+mkdir -p "$HOME/Desktop"
 cd tests/bin/Debug/net48
 set +e
 MONO_IOMAP=all xvfb-run -a mono "$runner" Tests.dll -parallel none "$@" | tee /tmp/xunit-$$.log

@@ -49,6 +49,14 @@ namespace Tests
                 .Rows.Cast<DataRow>().Select(r => (long)r[0]).ToArray();
         }
 
+        // JuryPerform für einen Durchgang, wie Hauptfenster.oeffneJurierung (Parameter mit ihren Vorgaben)
+        static JuryPerform JuryFenster(WettbewerbFixture f, WTBJuryLoop loop)
+        {
+            object parameter = Activator.CreateInstance(typeof(JuryPerform).Assembly.GetType("MelleNor.forms.JuryParameterClass"), true);
+            return (JuryPerform)Activator.CreateInstance(typeof(JuryPerform), Privat, null,
+                new object[] { parameter, loop, f.Taldeno, new WTBFensterDelegate(e => { }) }, null);
+        }
+
         [Fact]
         public void J7_StartnummernErzeugenErgaenzenLoeschen()
         {
@@ -78,6 +86,11 @@ namespace Tests
                 Assert.Equal(new[] { 1, 2, 3, 4, 5 }, erw.LastLoop.Werteliste.Keys);
                 erw.checkStartnummerStatus();
                 Assert.Equal(WTBJuryGroup.StartnummerStatus.created, erw.StartStatus);
+                // Export der Startliste: ein Titel mit Semikolon bleibt ein Feld
+                f.Wtb.Sqlite.executeCommand("update BILDER set BILD_TITEL='Titel; 1' where BILD_ID=1");
+                string csv = System.IO.Path.Combine(f.Dir, "Startliste.csv");
+                MainWindowTests.MitDialogen(() => Rufe(info, "btnExport_Click", null, EventArgs.Empty), csv);
+                Assert.Contains(";A-1;\"Titel; 1\";Name1;Vorname1;Bezirk 1;Gruppe 1;", System.IO.File.ReadAllText(csv, System.Text.Encoding.GetEncoding(1252)));
 
                 WTBJuryGroup b = Gruppe(f, "B", Wettbewerb.Autorgruppe.erwachsene);
                 b.createStartliste();
@@ -101,10 +114,7 @@ namespace Tests
             {
                 WTBJuryGroup g = Gruppe(f, "B", Wettbewerb.Autorgruppe.erwachsene);
                 Startinfo(f, g, WTBJuryGroup.CreateModus.full);
-                Type parameterTyp = typeof(JuryPerform).Assembly.GetType("MelleNor.forms.JuryParameterClass");
-                object parameter = Activator.CreateInstance(parameterTyp, true);
-                using (JuryPerform jp = (JuryPerform)Activator.CreateInstance(typeof(JuryPerform), Privat, null,
-                    new object[] { parameter, g.LastLoop, f.Taldeno, new WTBFensterDelegate(e => { }) }, null))
+                using (JuryPerform jp = JuryFenster(f, g.LastLoop))
                 {
                     OhneDialog(jp);
                     // Wertungs- und Bildanzeige wie der Benutzer über die Häkchen einschalten
@@ -176,10 +186,34 @@ namespace Tests
                 // die Prämie wird mit der Wertung des letzten Durchgangs gespeichert
                 WTBWertung w4 = runde2.getWertung(4);
                 w4.PraemieID = 3;
+                for (int j = 0; j < 3; j++) w4.setWert(9, j);
                 f.Wtb.Sqlite.executeCommand(w4.saveSQL());
                 g.readBilder();
                 g.readLoops();
                 Assert.Equal(3, g.Loops[1].getWertung(4).PraemieID);
+
+                // Jurierung des 1. Durchgangs neben dem 2.: dessen Zeile zeigt die Wertung des Werkes, leer, wenn das Werk nicht in ihm ist
+                using (JuryPerform jp = JuryFenster(f, g.Loops[0]))
+                {
+                    ((CheckBox)Feld(jp, "checkWertanzeige")).Checked = true;
+                    Func<object, int, IEnumerable<string>> zeile = (o, i) => ((List<List<Label>>)Feld(o, "labelRows"))[i].Select(l => l.Text);
+                    Assert.Empty(MainWindowTests.MitDialogen(() =>
+                    {
+                        Rufe(jp, "btnStart_Click", null, EventArgs.Empty);
+                        Rufe(jp, "btnFirst_Click", null, EventArgs.Empty);
+                        for (int i = 0; i < 4; i++)
+                        {
+                            long id = ((WTBBild)Feld(jp, "akBild")).ID;
+                            string[] runde2 = id == 4 ? new[] { "9", "9", "9", "27" } : id == 3 ? new[] { "0", "0", "0", "0" } : new[] { "", "", "", "" };
+                            Assert.Equal(runde2, zeile(jp, 0));
+                            Assert.Equal(runde2, zeile(jp.wertungsAnzeige, 1));
+                            // die eigene Wertung steht in den Eingabefeldern
+                            Assert.Equal(Enumerable.Repeat((id + 4).ToString(), 3), ((List<TextBox>)Feld(jp, "tbRow")).Select(t => t.Text));
+                            Rufe(jp, "btnnext1_Click", null, EventArgs.Empty);
+                        }
+                    }));
+                    ((CheckBox)Feld(jp, "checkWertanzeige")).Checked = false;
+                }
             }
         }
     }

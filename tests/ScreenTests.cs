@@ -151,6 +151,22 @@ namespace Tests
                 // Gruppe 1: Autoren 1 (1+4+1) und 2 (2+2); Gruppe 2: Autor 3 (3+0), der Jugendliche (5) zählt nicht
                 Assert.Equal(new[] { new[] { "Bezirk 1", "Gruppe 1", "10" }, new[] { "Bezirk 2", "Gruppe 2", "3" } }, zeilen("Gruppenwertung").Skip(2));
                 Assert.Equal(new[] { "Name1 6", "Name4 5", "Name2 4", "Name3 3" }, zeilen("Autorenwertung").Skip(2).Select(z => z[3] + " " + z[5]));
+
+                // Teilnehmer aus vielen Bezirken (je Bezirk seine Zeile, die Gruppen und eine Leerzeile): die Tabelle deklariert alle Zeilen
+                string db = Path.Combine(f.Dir, "autoren.db");
+                for (int b = 4; b <= 20; b++)
+                {
+                    f.Taldeno.saveBezirk(new EvvaTor.TALDENOBezirk(WettbewerbFixture.Zeile(db, "BEZIRKE", "BEZ_ID", b, "BEZ_LND_ID", "NRW", "BEZ_NR", b, "BEZ_NAME", "Bezirk " + b)));
+                    f.Taldeno.saveGruppe(new EvvaTor.TALDENOGruppe(WettbewerbFixture.Zeile(db, "GRUPPEN", "GRP_ID", b, "GRP_BEZ_ID", b, "GRP_NR", 1, "GRP_NAME", "Gruppe " + b)));
+                    f.Taldeno.saveAutor(new EvvaTor.TALDENOAutor(WettbewerbFixture.Zeile(db, "AUTOREN_VIEW", "AUT_ID", b + 2, "AUT_GRP_ID", b, "AUT_NR", b + 2, "AUT_NAME1", "Name" + (b + 2))));
+                    f.AddWerk(b + 5, b + 2, "C", false, false);
+                }
+                f.Wtb.oeffnen(f.Ordner, f.Taldeno);
+                Assert.Empty(MainWindowTests.MitDialogen(() => new XMLWorkbook(new WTBStatistik(f.Wtb), filter, datei)));
+                doc.Load(datei);
+                XmlNode tabelle = doc.SelectSingleNode("/ss:Workbook/ss:Worksheet[@ss:Name='Statistik']/ss:Table", ns);
+                Assert.InRange(tabelle.SelectNodes("ss:Row/@ss:Index", ns).Cast<XmlNode>().Max(a => int.Parse(a.Value)), 60,
+                    int.Parse(tabelle.Attributes["ss:ExpandedRowCount"].Value));
             }
         }
     }

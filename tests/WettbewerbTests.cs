@@ -160,6 +160,8 @@ namespace Tests
         {
             using (WettbewerbFixture f = new WettbewerbFixture())
             {
+                // ein Titel mit Semikolon bleibt in den Listen ein Feld
+                f.Wtb.Sqlite.executeCommand("update BILDER set BILD_TITEL='Titel; 1' where BILD_ID=1");
                 Jurieren(f);
                 // WTBCSVExport nach seinem Ordnerdialog: Teile in den Exportordner des gewählten Verzeichnisses
                 string ziel = TALDENODateiFunction.createExportFolder(f.Wtb.Pfad, "Export", "Listen");
@@ -174,9 +176,10 @@ namespace Tests
                     "B-AlleWerke.csv", "GruppenPunkte.csv", "Statistik.rtf" }, Directory.GetFiles(ziel).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
                 // alle Werke je Jurygruppe mit den Werten der Juroren
                 Assert.Equal(new[] { 5, 2, 4 }, new[] { "A", "A-J", "B" }.Select(g => zeilen(g + "-AlleWerke.csv").Length));
-                Assert.Equal("01 Bezirk 1;01 Gruppe 1;Name1, Vorname1;A-1;Titel 1;9;10;8;27;4;Silber;W1.jpg", zeilen("A-AlleWerke.csv")[1]);
+                Assert.Equal("01 Bezirk 1;01 Gruppe 1;Name1, Vorname1;A-1;\"Titel; 1\";9;10;8;27;4;Silber;W1.jpg", zeilen("A-AlleWerke.csv")[1]);
                 // Annahmen: Jugendkennung und Bildnummer, je Wettbewerbsgruppe beste Werke zuerst
                 Assert.Equal("A-3,A-1,A-2,JA-5,A-6,A-7", string.Join(",", zeilen("Annahmen.csv").Skip(1).Select(z => z.Split(';')[1] + z.Split(';')[2])));
+                Assert.StartsWith("A Gruppe A;;A-1;\"Titel; 1\";NRW0101001;", zeilen("Annahmen.csv")[2]);
                 Assert.Equal(new[] { "NRW0201003;Bezirk 2;Gruppe 2;Name3;Vorname3;7", "NRW0101001;Bezirk 1;Gruppe 1;Name1;Vorname1;5",
                     "NRW0101002;Bezirk 1;Gruppe 1;Name2;Vorname2;3" }, zeilen("AutorenPunktenErw.csv").Skip(1));
                 Assert.Equal("NRW0201004;Bezirk 2;Gruppe 2;Name4;Vorname4;3", zeilen("AutorenPunktenJgd.csv").Last());

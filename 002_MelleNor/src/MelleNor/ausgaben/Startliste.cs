@@ -94,6 +94,7 @@ namespace MelleNor.data
                     g = taldeno.getGruppeByNr(taldenoKennung.Substring(0,2), nrB, nrG);
                     
                     sb.Append(taldenoText + "-" + b.NummerAsString + g.NummerAsString + "\t");
+                    oldbsw = taldenoKennung;
                 }
                 
             }

@@ -46,7 +46,7 @@ namespace MelleNor.data
                     long autorid = (long)row["AUT_ID"];
                     TALDENOAutor autor = taldeno.getAutorByID(autorid);
 
-                    s.WriteLine("{0};{1};{2};{3};{4};{5};{6}; {7}", startnr, bildnr, titel, autor.Name1, autor.Vorname, autor.BezirkName, autor.GruppenName, autor.TALDENONummerLesbar);
+                    s.WriteLine("{0};{1};{2};{3};{4};{5};{6}; {7}", startnr, bildnr, ausgaben.ExportAnnahmeliste.CsvFeld(titel), ausgaben.ExportAnnahmeliste.CsvFeld(autor.Name1), ausgaben.ExportAnnahmeliste.CsvFeld(autor.Vorname), autor.BezirkName, autor.GruppenName, autor.TALDENONummerLesbar);
                 }
                 s.Close();
                 f.Close();

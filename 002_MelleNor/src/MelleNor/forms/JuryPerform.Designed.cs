@@ -973,17 +973,32 @@ namespace MelleNor.forms
                     if (loop.ID != this.loop.ID)
                     {
                         WTBWertung w = loop.getWertung(this.akBild.ID);
+                        if (w == null)
+                        {
+                            // das Werk ist nicht in diesen (späteren) Durchgang gekommen: leere Zeile
+                            foreach (Label l in labelRows[row])
+                            {
+                                l.Text = "";
+                            }
+                            if (this.parameterClass.wertungsAnzeigeChecked && this.wertungsAnzeige != null)
+                            {
+                                this.wertungsAnzeige.clearRow(loop.Nr - 1);
+                            }
+                            row++;
+                            continue;
+                        }
                         for (int i = 0; i < this.loop.Jurygroup.wtb.JurorZ; i++)
                         {
                             labelRows[row][i].Text = w.getWertAtPosition(i).ToString();
                         }
                         if (this.parameterClass.wertungsAnzeigeChecked && this.wertungsAnzeige != null)
                         {
-                            this.wertungsAnzeige.fillTableRow(w, row);
+                            this.wertungsAnzeige.fillTableRow(w, loop.Nr - 1);
                         }
                         labelRows[row][this.loop.Jurygroup.wtb.JurorZ].Text = w.Summe.ToString();
+                        // labelRows hat keine Zeile für den aktuellen Durchgang
+                        row++;
                     }
-                    row++;
                 }
 
                 // wenn noch Felder stehen, die auf dem Wertungsschnirm klar gemacht werden

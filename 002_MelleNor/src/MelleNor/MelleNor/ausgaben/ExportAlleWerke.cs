@@ -70,7 +70,7 @@ namespace MelleNor.ausgaben
                 gruppe = taldeno.Gruppen[werk.TaldenoGruppeID];
                 autor = taldeno.Autoren[werk.TaldenoAutorID];
                 wertung = werk.getLastWertung();
-                zeile = bezirk.NummerAsString + " " + werk.TALDENOBezirk + ";" + gruppe.NummerAsString + " " + gruppe.Name + ";" + autor.Name1 + ", " + autor.Vorname + ";" + werk.Bildnummer + ";" + werk.Bildtitel + ";";
+                zeile = bezirk.NummerAsString + " " + werk.TALDENOBezirk + ";" + gruppe.NummerAsString + " " + gruppe.Name + ";" + ExportAnnahmeliste.CsvFeld(autor.Name1 + ", " + autor.Vorname) + ";" + werk.Bildnummer + ";" + ExportAnnahmeliste.CsvFeld(werk.Bildtitel) + ";";
                 foreach (int punkte in wertung.Werte)
                 {
                     zeile += punkte.ToString() + ";";

@@ -27,7 +27,7 @@ namespace MelleNor.ausgaben
                         liste.Sort(new WerkPunkteComparer(true));
                         foreach (WTBStatistikWerk werk in liste)
                         {
-                            sw.WriteLine(gruppe.WtbGruppe.WtbGruppennameLang + ";" + werk.Jugend + ";" + werk.Bildnummer + ";" + werk.Bildtitel + ";" + werk.TALDENONummer + ";" + werk.Autorname + ";" + werk.TALDENOBezirk + ";" + werk.TALDENOGruppe + ";" + werk.Summe + ";" + werk.PraemienWert + ";" + werk.Praemie + ";" + werk.Dateiname);
+                            sw.WriteLine(gruppe.WtbGruppe.WtbGruppennameLang + ";" + werk.Jugend + ";" + werk.Bildnummer + ";" + CsvFeld(werk.Bildtitel) + ";" + werk.TALDENONummer + ";" + CsvFeld(werk.Autorname) + ";" + werk.TALDENOBezirk + ";" + werk.TALDENOGruppe + ";" + werk.Summe + ";" + werk.PraemienWert + ";" + werk.Praemie + ";" + werk.Dateiname);
                         }
                     }
                 }
@@ -43,6 +43,16 @@ namespace MelleNor.ausgaben
                 sw = null;
                 throw ex;
             }
+        }
+
+        /// <summary>
+        /// Feld einer CSV-Zeile: mit Semikolon, Anführungszeichen oder Zeilenumbruch in Anführungszeichen, innere verdoppelt
+        /// </summary>
+        internal static string CsvFeld(string wert)
+        {
+            if (wert == null || wert.IndexOfAny(new char[] { ';', '"', '\r', '\n' }) < 0)
+                return wert;
+            return "\"" + wert.Replace("\"", "\"\"") + "\"";
         }
     }
 }

@@ -65,7 +65,7 @@ namespace MelleNor.ausgaben
                 foreach (JuryAutorenPunkte jap in autorenpunkte)
                 {
                     autor = data.wtb.LocalTALDENO.Autoren[jap.AutorID];
-                    zeile = autor.LandID + autor.BezirkNrAsString + autor.GruppeNrAsString + autor.NummerAsString + ";" + autor.BezirkName + ";" + autor.GruppenName + ";" + autor.Name1 + ";" + autor.Vorname + ";" + jap.Punkte.ToString();
+                    zeile = autor.LandID + autor.BezirkNrAsString + autor.GruppeNrAsString + autor.NummerAsString + ";" + autor.BezirkName + ";" + autor.GruppenName + ";" + ExportAnnahmeliste.CsvFeld(autor.Name1) + ";" + ExportAnnahmeliste.CsvFeld(autor.Vorname) + ";" + jap.Punkte.ToString();
                     if (jap.Jugend && data.wtb.hasJugend)
                         swj.WriteLine(zeile);
                     else

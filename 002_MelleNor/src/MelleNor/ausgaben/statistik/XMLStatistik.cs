@@ -19,7 +19,8 @@ namespace MelleNor.ausgaben
         
             try
             {
-                rowcount = data.bezirkekeys.Count + data.gruppenkeys.Count + 30;
+                // je Bezirk seine Zeile, die Gruppenzeilen und eine Leerzeile; je Wettbewerbsgruppe eine Zeile der Werkverteilung
+                rowcount = 2 * data.bezirkekeys.Count + data.gruppenkeys.Count + data.getJurygroupsSortByWTBGroup().Count + 30;
 
                 writer.WriteStartElement("Worksheet");
                 writer.WriteAttributeString("ss", "Name", null, "Statistik");
