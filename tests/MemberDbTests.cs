@@ -71,7 +71,7 @@ namespace Tests
             data.CloseDB();
 
             TALDENOData wieder = new TALDENOData(file, false);
-            Assert.Equal("Schweiz", wieder.getLandByID("CH").Landame);
+            Assert.Equal("Schweiz", wieder.getLandByID("CH").Landname);
             Assert.Equal(new long[] { 14 }, wieder.getLandByID("CH").BezirkeIDs);
             Assert.Equal(24, wieder.getGruppeByNr("CH", 2, 4).ID);
             // eine Datenbank, die sich nicht anlegen lässt, meldet der Konstruktor, statt ohne Verbindung weiterzumachen
@@ -153,7 +153,7 @@ namespace Tests
             data.deleteAutorByID(32);
 
             TALDENOData wieder = new TALDENOData(file, false);
-            Assert.Equal("Austria", wieder.getLandByID("AT").Landame);
+            Assert.Equal("Austria", wieder.getLandByID("AT").Landname);
             Assert.Equal(13, wieder.getBezirkByTALDENOKennung("AT09").ID);
             Assert.Equal("Foto", wieder.getGruppeByID(23).Name);
             Assert.Equal(new long[] { 34 }, wieder.getGruppeByID(22).AutorenIDs);

@@ -19,7 +19,7 @@ namespace EvvaTor
 		private bool updating = false;
 		private WriteToErrolog ERR = EvvaTorDelegates.WriteToErrorLog;
 
-		private DateTime JugenDatum = new DateTime(1,1,1);
+		private DateTime JugendDatum = new DateTime(1,1,1);
 
 
 
@@ -32,11 +32,11 @@ namespace EvvaTor
 		}
 
 		// Konstrukor der ein Jugend-Datum akzeptiert
-		public AutorSelectCombo (TALDENOData taldeno, DateTime jugenDatum)
+		public AutorSelectCombo (TALDENOData taldeno, DateTime jugendDatum)
 		{
 			InitializeComponent ();
 			this.taldeno = taldeno;
-			this.JugenDatum = jugenDatum;
+			this.JugendDatum = jugendDatum;
 			updateData ();
 		}
 
@@ -50,7 +50,6 @@ namespace EvvaTor
 				this.SuspendLayout();
 				updating = true;
 		        comboLand.Items.Clear();
-		        comboLand.SelectedIndex = -1;
 		        comboLand.SelectedIndex = -1;
 				foreach(KeyValuePair<string, TALDENOLand> kvPair in taldeno.Laender) {
 					comboLand.Items.Add(kvPair.Value.ID);
@@ -97,8 +96,8 @@ namespace EvvaTor
 				if (akLand == null)
 					return;// wenn kein Land ausgewaehlt, Ende der Funktion
 				TALDENOBezirk bezirk;
-				foreach (long bzl in akLand.BezirkeIDs) {
-					bezirk = taldeno.getBezirkByID (bzl);
+				foreach (long bezirkID in akLand.BezirkeIDs) {
+					bezirk = taldeno.getBezirkByID (bezirkID);
 					comboBeznr.Items.Add (bezirk.Nummer.ToString ().PadLeft (2, '0'));
 					comboBezirk.Items.Add (bezirk.Name);
 				}
@@ -140,8 +139,8 @@ namespace EvvaTor
 		            return;// wenn kein akt Bezirk dann Funktion beenden
 		        }
 				TALDENOGruppe gruppe;
-				foreach (long kvPairG in akBezirk.GruppenIDs) {
-					gruppe = taldeno.getGruppeByID (kvPairG);
+				foreach (long gruppenID in akBezirk.GruppenIDs) {
+					gruppe = taldeno.getGruppeByID (gruppenID);
 					comboGrpnr.Items.Add (gruppe.Nummer.ToString ().PadLeft (2, '0'));
 		            comboGruppe.Items.Add (gruppe.Name);
 				}
@@ -213,7 +212,7 @@ namespace EvvaTor
 				comboAutorUpdating = true;
 				oldAutor = akAutor;
 				akAutor = autor;
-				if (akAutor.Geburtsdatum > JugenDatum) {
+				if (akAutor.Geburtsdatum > JugendDatum) {
 					labelJugend.Visible = true;
 				}                                
 				comboAutnr.SelectedItem = akAutor.NummerAsString;					

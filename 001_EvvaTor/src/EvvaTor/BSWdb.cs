@@ -98,7 +98,7 @@ namespace EvvaTor
       try
       {
       string sqlString = "insert into LAENDER values('" + sqlText(land.ID) + "','" 
-                                                        + sqlText(land.Landame) + "','" 
+                                                        + sqlText(land.Landname) + "','" 
                                                         + sqlText(land.Anrede) + "','" 
                                                         + sqlText(land.Titel) + "','" 
                                                         + sqlText(land.Vorname) + "','" 
@@ -124,7 +124,7 @@ namespace EvvaTor
     {
       try
       {
-        string sqlString = "update LAENDER set "  + "LND_NAME='" + sqlText(land.Landame) + "'"
+        string sqlString = "update LAENDER set "  + "LND_NAME='" + sqlText(land.Landname) + "'"
                                                   + ",LND_ANREDE='" + sqlText(land.Anrede) + "'"
                                                   + ",LND_TITEL='" + sqlText(land.Titel) + "'"
                                                   + ",LND_VNAME='" + sqlText(land.Vorname) + "'"
@@ -512,12 +512,12 @@ namespace EvvaTor
 
     private void importLaender(DataTable dt)
     {
-      string sqlString1;
+      string sqlString;
       try
       {
         foreach (DataRow dr in dt.Rows)
         {
-          sqlString1 = "insert or replace into LAENDER values ('" + sqlText(dr.ItemArray[0]) + "','"
+          sqlString = "insert or replace into LAENDER values ('" + sqlText(dr.ItemArray[0]) + "','"
                                                         + sqlText(dr.ItemArray[1]) + "','"
                                                         + sqlText(dr.ItemArray[2]) + "','"
                                                         + sqlText(dr.ItemArray[3]) + "','"
@@ -533,7 +533,7 @@ namespace EvvaTor
                                                         + sqlText(dr.ItemArray[13]) + "','"
                                                         + sqlText(dr.ItemArray[14]) + "','"
                                                         + sqlText(dr.ItemArray[15]) + "')";
-          sqlite.executeCommand(sqlString1);
+          sqlite.executeCommand(sqlString);
           sqlite.close();
         }
       }
@@ -553,7 +553,7 @@ namespace EvvaTor
           long bezNr = 0;
           long.TryParse(dr.ItemArray[0].ToString(), out bezid);
           long.TryParse(dr.ItemArray[2].ToString(), out bezNr);
-          string sqlString1 = "insert or replace into BEZIRKE values ('" + bezid + "','"
+          string sqlString = "insert or replace into BEZIRKE values ('" + bezid + "','"
                                                         + sqlText(dr.ItemArray[1]) + "','"
                                                         + bezNr + "','"
                                                         + sqlText(dr.ItemArray[3]) + "','"
@@ -571,7 +571,7 @@ namespace EvvaTor
                                                         + sqlText(dr.ItemArray[15]) + "','"
                                                         + sqlText(dr.ItemArray[16]) + "','"
                                                         + sqlText(dr.ItemArray[17]) + "')";
-          sqlite.executeCommand(sqlString1);
+          sqlite.executeCommand(sqlString);
           sqlite.close();
         }
       }
@@ -589,12 +589,12 @@ namespace EvvaTor
         {
           long id = 0;
           long nr = 0;
-          long bervid = 0;
+          long bezid = 0;
           long.TryParse(dr.ItemArray[0].ToString(), out id);
-          long.TryParse(dr.ItemArray[1].ToString(), out bervid);
+          long.TryParse(dr.ItemArray[1].ToString(), out bezid);
           long.TryParse(dr.ItemArray[2].ToString(), out nr);
-          string sqlString1 = "insert or replace into GRUPPEN values ('" + id + "','"
-                                                        + bervid + "','"
+          string sqlString = "insert or replace into GRUPPEN values ('" + id + "','"
+                                                        + bezid + "','"
                                                         + nr + "','"
                                                         + sqlText(dr.ItemArray[3]) + "','"
                                                         + sqlText(dr.ItemArray[4]) + "','"
@@ -611,7 +611,7 @@ namespace EvvaTor
                                                         + sqlText(dr.ItemArray[15]) + "','"
                                                         + sqlText(dr.ItemArray[16]) + "','"
                                                         + sqlText(dr.ItemArray[17]) + "')";
-          sqlite.executeCommand(sqlString1);
+          sqlite.executeCommand(sqlString);
           sqlite.close();
         }
       }
@@ -635,7 +635,7 @@ namespace EvvaTor
           long.TryParse(dr.ItemArray[2].ToString(), out nr);
           string aut_change = this.checkdbdate(dr.ItemArray[17].ToString());
           string aut_geburt = this.checkdbdate(dr.ItemArray[18].ToString());
-          string sqlString1 = "insert or replace into AUTOREN values ('" + id + "','"
+          string sqlString = "insert or replace into AUTOREN values ('" + id + "','"
                                                         + grpid + "','"
                                                         + nr + "','"
                                                         + sqlText(dr.ItemArray[3]) + "','"
@@ -654,7 +654,7 @@ namespace EvvaTor
                                                         + sqlText(dr.ItemArray[16]) + "','"
                                                         + aut_change + "','"
                                                         + aut_geburt + "','0')";
-          sqlite.executeCommand(sqlString1);
+          sqlite.executeCommand(sqlString);
           sqlite.close();
         }
       }

@@ -51,7 +51,7 @@ namespace EvvaTor
           panel.Invoke(showName, p);
 
           string tempDir = f.Name.Substring(0,f.Name.LastIndexOf('.'));
-          string impdir=Path.GetTempPath().ToString()+"bswtmp\\"+tempDir;
+          string impdir=Path.GetTempPath()+"bswtmp\\"+tempDir;
           DirectoryInfo di = new DirectoryInfo(impdir);
           if (!di.Exists)
             di.Create();
@@ -62,7 +62,7 @@ namespace EvvaTor
 
           ZipEntry theEntry;
           int size = 4096;
-          byte[] data = new byte[4096];
+          byte[] data = new byte[size];
           string basePath = Path.GetFullPath(impdir + "\\");
           while ((theEntry = s.GetNextEntry()) != null)
           {

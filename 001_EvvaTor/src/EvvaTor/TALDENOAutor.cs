@@ -351,13 +351,13 @@ namespace EvvaTor
         /// <summary>
         /// Überprüft, ob Autor/Mitglied vor(!) dem angegebenen Stichtag noch unter 18 Jahren ist.
         /// </summary>
-        /// <param name="t2">Stichtag</param>
+        /// <param name="stichtag">Stichtag</param>
         /// <returns>true wenn vor dem Stichtag noch unter 18</returns>
-        public bool isJugend(DateTime t2) {
+        public bool isJugend(DateTime stichtag) {
             if (this.hasGeburtstag)
             {
-                DateTime octeenth = this.Geburtsdatum.AddYears(18);
-                if (octeenth > t2)
+                DateTime achtzehnterGeburtstag = this.Geburtsdatum.AddYears(18);
+                if (achtzehnterGeburtstag > stichtag)
                     return true;
                 else
                     return false;

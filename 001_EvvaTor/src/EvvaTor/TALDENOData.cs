@@ -26,9 +26,9 @@ namespace EvvaTor
         {
             try
             {
-                autoren = new SortedList<long, TALDENOAutor>(); ;
-                gruppen = new SortedList<long, TALDENOGruppe>(); ;
-                bezirke = new SortedList<long, TALDENOBezirk>(); ;
+                autoren = new SortedList<long, TALDENOAutor>();
+                gruppen = new SortedList<long, TALDENOGruppe>();
+                bezirke = new SortedList<long, TALDENOBezirk>();
                 laender = new SortedList<String, TALDENOLand>();
                 if (neu)
                 {
@@ -98,9 +98,6 @@ namespace EvvaTor
                     lastId = gruppe.ID;
                     lastTable = "Gruppe";
 					gruppen.Add(gruppe.ID, gruppe);
-					long bezID = gruppe.BezirkID;
-					long gID = gruppe.ID;
-					TALDENOBezirk b = bezirke[bezID];
 					bezirke[gruppe.BezirkID].GruppenIDs.Add(gruppe.ID);
 				}
 
@@ -313,12 +310,12 @@ namespace EvvaTor
         {
             try
             {
-                String bezirkNr = gruppenKennung.Substring(0, 2);
-                String gruppenNrAsStr = gruppenKennung.Substring(2, 2);
-                String landKey = gruppenKennung.Substring(4, 2);
+                String landKey = gruppenKennung.Substring(0, 2);
+                String bezirkNrAsStr = gruppenKennung.Substring(2, 2);
+                String gruppenNrAsStr = gruppenKennung.Substring(4, 2);
+                long bezirkNr = Int64.Parse(bezirkNrAsStr);
                 long gruppenNr = Int64.Parse(gruppenNrAsStr);
-                long bezirkNrAsLong = Int64.Parse(landKey);
-                return this.getGruppeByNr(bezirkNr, gruppenNr, bezirkNrAsLong);
+                return this.getGruppeByNr(landKey, bezirkNr, gruppenNr);
             }
             catch (Exception e)
             {

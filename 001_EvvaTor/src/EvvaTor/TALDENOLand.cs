@@ -16,7 +16,7 @@ namespace EvvaTor
         {
             get { return row["LND_ID"].ToString(); }
         }
-        public string Landame
+        public string Landname
         {
             get { return row["LND_NAME"].ToString(); }
         }

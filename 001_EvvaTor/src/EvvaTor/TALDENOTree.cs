@@ -113,7 +113,7 @@ namespace EvvaTor
       laenderlist.Sort(new SortLaenderTreenodes());
       foreach (TALDENOLand land in laenderlist)
       {
-        TreeNode tnland = Nodes.Add(land.ID + " " + land.Landame);
+        TreeNode tnland = Nodes.Add(land.ID + " " + land.Landname);
         if (bswdata.laender.Count==1)
         {
           tnland.Expand();
