@@ -4,7 +4,7 @@ using System.Data;
 namespace EvvaTor
 {
     /// <summary>
-    /// Zusammenfassung für TALDENO.
+    /// Zusammenfassung für TALDENOAutor.
     /// </summary>
     public class TALDENOAutor : System.Object
     {
