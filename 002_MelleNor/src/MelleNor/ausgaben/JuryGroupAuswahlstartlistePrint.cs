@@ -154,12 +154,12 @@ namespace MelleNor.ausgaben
                 //die PageBounds umfassen die gesamte Seite inklusive unbedruckbarem Bereich
                 Rectangle pagebounds = e.PageBounds;
                 //die MarginBounds umfassen den Bereich innerhalb der Ränder. 
-                Rectangle leftpagebounds = e.MarginBounds;
+                Rectangle marginbounds = e.MarginBounds;
                 //deshalb lege ich zunächst fest wo der Bereich endet. vom rechten Rand aus gerechnet
-                float right = leftpagebounds.Right - hardX;
+                float right = marginbounds.Right - hardX;
                 SizeF size;
                 //Die Spalten mit fixen Breiten setzen
-                x[0] = leftpagebounds.Left - hardX;
+                x[0] = marginbounds.Left - hardX;
                 x[1] = x[0] + 80;
                 x[2] = x[1] + 200;
                 x[3] = x[2] + 320 ;
@@ -167,33 +167,33 @@ namespace MelleNor.ausgaben
                 string t;
 
                 //Y wird an den oberen Rand gesetzt.
-                y = leftpagebounds.Top - hardY;
+                y = marginbounds.Top - hardY;
                 Graphics gr = e.Graphics;
                 // unter Mono kommt Text beim Drucker in Punkt statt in 1/100 Zoll an (Linien, Bilder nicht): Einheit Punkt mal 0,72 gibt beidem 1/100 Zoll wie in der Vorschau
                 if (!printDocument.PrintController.IsPreview) { gr.PageUnit = GraphicsUnit.Point; gr.ScaleTransform(0.72f, 0.72f); }
                 size = gr.MeasureString("J", fonts[0]);
-                float ystrwidth = size.Height;
+                float lineheight = size.Height;
                 //die Y-Position des Seitenende bzw. der Fußzeile.
-                float yPageBottom = leftpagebounds.Bottom + ystrwidth - hardY;
+                float yPageBottom = marginbounds.Bottom + lineheight - hardY;
             
                 //Standardausgabe ueber die Gruppe
                 t = "Startliste " + group.WtbGruppe.ID + " " + group.WtbGruppe.Name + " " + loop.Nr + ". Durchgang, ";
                 gr.DrawString(t, fonts[1], brush, x[0], y);
-                y += ystrwidth * 1.2f;
+                y += lineheight * 1.2f;
                 t = "Auswahl ab " + mindestPunktzahl.ToString() + " Punkten  " + auswahlliste.Count.ToString() + " Werke " ;
                 gr.DrawString(t, fonts[1], brush, x[0], y);
 
-                y += ystrwidth * 2;
+                y += lineheight * 2;
                 t = "Seite " + pagenumber;
                 size = gr.MeasureString(t, fonts[0]);
-                gr.DrawString(t, fonts[0], brush, (leftpagebounds.Width - (int)size.Width) / 2 + x[0], yPageBottom);
+                gr.DrawString(t, fonts[0], brush, (marginbounds.Width - (int)size.Width) / 2 + x[0], yPageBottom);
                 //Spalten Überschriften
                 gr.DrawString("Startnr.", fonts[1], brush, x[0], y);
                 gr.DrawString("Bildnr.", fonts[1], brush, x[1], y);
                 gr.DrawString("Titel", fonts[1], brush, x[2], y);
                 gr.DrawString("Punkte", fonts[1], brush, x[3], y);
                 //Titelzeile
-                y += ystrwidth * 1.2f;
+                y += lineheight * 1.2f;
                 //einzelne Auskunftseinträge
                 int startnr;
                 WTBWertung w;
@@ -203,7 +203,7 @@ namespace MelleNor.ausgaben
                     w = auswahlliste[startnr];
                     if (w.Summe >= mindestPunktzahl)
                     {
-                        if (y > (leftpagebounds.Bottom - ystrwidth * 2))
+                        if (y > (marginbounds.Bottom - lineheight * 2))
                         {
                             pagenumber++;
                             e.HasMorePages = true;
@@ -217,10 +217,10 @@ namespace MelleNor.ausgaben
                         if (markerzeile > 4)
                         {
                             markerzeile = 0;
-                            gr.DrawLine(pen, x[0], y + ystrwidth, right, y + ystrwidth);
+                            gr.DrawLine(pen, x[0], y + lineheight, right, y + lineheight);
                         }
                         index++;
-                        y += (int)(ystrwidth * 1.2);
+                        y += (int)(lineheight * 1.2);
                     }
                    
                 }

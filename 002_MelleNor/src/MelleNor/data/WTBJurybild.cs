@@ -47,8 +47,8 @@ namespace MelleNor.data
             try
             {
                 string sql = "select * from WERTE where BILD_ID=" + bild.ID + " order by JURYLOOP_ID";
-                DataTable wetungsTable = wtb.Sqlite.executeQuery(sql);
-                foreach (DataRow lrow in wetungsTable.Rows)
+                DataTable wertungsTable = wtb.Sqlite.executeQuery(sql);
+                foreach (DataRow lrow in wertungsTable.Rows)
                 {
                     WTBWertung wert = new WTBWertung(loop, lrow);
                     wertungen.Add(wert);

@@ -21,11 +21,11 @@ namespace MelleNor.data
         /// </summary>
         private WriteToWTBErrolog ERR = new WriteToWTBErrolog(WTBDelegates.WriteToErrorLog);
         /// <summary>
-        /// Länder-Schlüssel der Autoren mit Autoren-ID-Listen.
+        /// Länder-Schlüssel der Autoren mit Bezirk-ID-Listen.
         /// </summary>
         public SortedList<string, List<long>> laenderkeys;
         /// <summary>
-        /// Bezirke-Schlüssel der Autoren mit Autoren-ID-Listen.
+        /// Bezirke-Schlüssel der Autoren mit Gruppen-ID-Listen.
         /// </summary>
         public SortedList<long, List<long>> bezirkekeys;
         /// <summary>
@@ -53,7 +53,7 @@ namespace MelleNor.data
         /// TALDENO-Autoren.
         /// </summary>
         private TALDENOData taldeno;
-        private int z = 0;
+        private int gezaehlteAutoren = 0;
 
         /// <summary>
         /// Konstruktor.
@@ -359,7 +359,7 @@ namespace MelleNor.data
             {
                 foreach (long autid in this.gruppenkeys[grpid])
                 {
-                    this.z++;
+                    this.gezaehlteAutoren++;
                     pkte = this.getAutorPunkte(autid);
                     if (pkte != null)
                     {
@@ -382,20 +382,18 @@ namespace MelleNor.data
             {
                 return null;
             }
-            JuryAutorenPunkte autor = null;
             bool jug = false;
             TALDENOAutor aut = this.taldeno.Autoren[autid];
 
             int pkte = 0;
-            foreach (long kpwid in this.autorenkeys[autid])
+            foreach (long werkid in this.autorenkeys[autid])
             {
-                if (this.werke[kpwid].isJugend)
+                if (this.werke[werkid].isJugend)
                     jug = true;
-                pkte += this.werke[kpwid].PraemienWert; 
+                pkte += this.werke[werkid].PraemienWert; 
             }
 
-            autor = new JuryAutorenPunkte(pkte, autid, aut.TALDENONummer, aut.Name1+" "+aut.Vorname, jug, aut.GruppenName, aut.BezirkName, aut.LandID);
-            return autor;
+            return new JuryAutorenPunkte(pkte, autid, aut.TALDENONummer, aut.Name1+" "+aut.Vorname, jug, aut.GruppenName, aut.BezirkName, aut.LandID);
         }
 
         /// <summary>
@@ -424,8 +422,8 @@ namespace MelleNor.data
         public SortedList<string , List<WTBJuryGroup>> getJurygroupsSortByWTBGroup()
         {
             SortedList<string, List<WTBJuryGroup>> sl = new SortedList<string, List<WTBJuryGroup>>();
-            List<WTBJuryGroup> jurygropupliste = new List<WTBJuryGroup>(jurygroups.Values);
-            jurygropupliste.Sort(delegate(WTBJuryGroup g1, WTBJuryGroup g2)
+            List<WTBJuryGroup> jurygroupliste = new List<WTBJuryGroup>(jurygroups.Values);
+            jurygroupliste.Sort(delegate(WTBJuryGroup g1, WTBJuryGroup g2)
             {
                 int i = 0;
                 i = g1.WtbGruppe.ID.CompareTo(g2.WtbGruppe.ID);
@@ -436,7 +434,7 @@ namespace MelleNor.data
                 return Comparer<int>.Default.Compare(i, 0);
             });
             List<WTBJuryGroup> jliste;
-            foreach (WTBJuryGroup item in jurygropupliste)
+            foreach (WTBJuryGroup item in jurygroupliste)
             {
                 if (!sl.ContainsKey(item.WtbGruppe.ID))
                 {

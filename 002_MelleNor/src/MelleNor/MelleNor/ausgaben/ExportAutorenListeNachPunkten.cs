@@ -24,19 +24,18 @@ namespace MelleNor.ausgaben
             filter.landid = "";
 
             string exportfileerw = exportdir + "\\AutorenPunktenErw.csv";
-            string exportfileerwlist2 = exportdir + "\\AutorenPunktenJgd.csv";
+            string exportfilejgd = exportdir + "\\AutorenPunktenJgd.csv";
 
             try
             {
-                List<JuryAutorenPunkte> autorenpunkte = new List<JuryAutorenPunkte>();
-                autorenpunkte = data.getAlleAutorenPunkte();
+                List<JuryAutorenPunkte> autorenpunkte = data.getAlleAutorenPunkte();
 
                 string titel = "Nummer;Bezirk;Gruppe;Name;Vorname;Punkte";
                 fse = new System.IO.FileStream(exportfileerw, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                 swe = new System.IO.StreamWriter(fse, System.Text.Encoding.GetEncoding(1252));
                 if (data.wtb.hasJugend)
                 {
-                    fsj = new System.IO.FileStream(exportfileerwlist2, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                    fsj = new System.IO.FileStream(exportfilejgd, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                     swj = new System.IO.StreamWriter(fsj, System.Text.Encoding.GetEncoding(1252));
                     swj.WriteLine(titel);
                 }

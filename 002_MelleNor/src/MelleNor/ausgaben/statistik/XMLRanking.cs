@@ -108,8 +108,7 @@ namespace MelleNor.ausgaben
             try
             {
                 int cols = 8;
-                List<data.statistik.JuryAutorenPunkte> punkte = new List<data.statistik.JuryAutorenPunkte>();
-                punkte = this.data.getAlleAutorenPunkte();
+                List<data.statistik.JuryAutorenPunkte> punkte = this.data.getAlleAutorenPunkte();
                 rowcount = punkte.Count + 10;
 
                 writer.WriteStartElement("Worksheet");

@@ -189,7 +189,7 @@ namespace MelleNor.ausgaben
         private void renderWerkeVerteilung(System.Xml.XmlWriter writer)
         {
             int anzreg = 0;
-            int anzerw = 0;
+            int anzgruppe = 0;
             int anzjugend = 0;
             int anzalle = 0;
 
@@ -208,19 +208,19 @@ namespace MelleNor.ausgaben
                 writer.WriteEndElement();
                 
                 rowcount ++;
-                foreach (KeyValuePair<string, List<data.WTBJuryGroup>> X
+                foreach (KeyValuePair<string, List<data.WTBJuryGroup>> eintrag
                     in list)
                 {
                     writer.WriteStartElement("Row");
                     writer.WriteAttributeString("ss", "Index", null, rowcount.ToString());
-                        writeCell(writer, "Default", X.Key.ToString(), 0);
+                        writeCell(writer, "Default", eintrag.Key.ToString(), 0);
                 
-                        List<data.WTBJuryGroup> groups = X.Value;
-                        anzerw = 0;
+                        List<data.WTBJuryGroup> groups = eintrag.Value;
+                        anzgruppe = 0;
                         foreach (data.WTBJuryGroup g in groups)
                         {
                             writeCell(writer, "Default", g.AnzahlBilder, 0);
-                            anzerw += g.AnzahlBilder;
+                            anzgruppe += g.AnzahlBilder;
                             if (g.AutorGruppe == TALDENOWettbewerb.Wettbewerb.Autorgruppe.Erwachsene)
 	                        {
                                 anzreg += g.AnzahlBilder;
@@ -231,7 +231,7 @@ namespace MelleNor.ausgaben
                             }
                             anzalle += g.AnzahlBilder;
                         }
-                        writeCell(writer, "Default", anzerw, 0);
+                        writeCell(writer, "Default", anzgruppe, 0);
 
                     writer.WriteEndElement();
                 rowcount ++;

@@ -600,9 +600,9 @@ namespace MelleNor.data
         /// <returns></returns>
         public string getBildgruppeSQL()
         {
-            string joinStr = "";
+            string gruppenStr = "";
             string sqlstr = "";
-            joinStr = " BILD_GRUPPE_ID ='" + sqlText(this.wtbGruppe.ID) + "' ";
+            gruppenStr = " BILD_GRUPPE_ID ='" + sqlText(this.wtbGruppe.ID) + "' ";
             string jugendstr = "";
             if (this.autorgruppe == Wettbewerb.Autorgruppe.erwachsene)
             {
@@ -617,7 +617,7 @@ namespace MelleNor.data
                 jugendstr = " AND " + jugendstr;
             }
 
-            return joinStr + jugendstr;
+            return gruppenStr + jugendstr;
         }
 
         /// <summary>

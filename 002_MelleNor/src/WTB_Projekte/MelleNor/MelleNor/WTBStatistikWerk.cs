@@ -54,7 +54,7 @@ namespace MelleNor.data
                 bildgruppeid = row["BILD_GRUPPE_ID"].ToString();
 					
                 this.pr_id = (int)(long)row["PRAEMIE_ID"];
-                this.pr_wert =(int)wtb.WtbPraemien[this.pr_id].Wert;
+                this.pr_wert =wtb.WtbPraemien[this.pr_id].Wert;
                 if (this.pr_id > 0)
                 {
                     pr_text = wtb.WtbPraemien[pr_id].Praemierung;

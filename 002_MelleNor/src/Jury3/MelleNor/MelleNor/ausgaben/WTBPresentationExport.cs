@@ -85,9 +85,7 @@ namespace MelleNor.ausgaben
         }
         private string createIncludeFile(string groupid)
         {
-            string filename = groupid + ".js";
-            string ordner = exportOrdner + "\\include\\" + filename;
-            return ordner;
+            return exportOrdner + "\\include\\" + groupid + ".js";
         }
         private void writeHTMLFile(List<WTBStatistikWerk> werkliste, string htmlfilename, WTBGruppe wtbgruppe)
         {
