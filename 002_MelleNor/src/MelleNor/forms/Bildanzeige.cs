@@ -18,12 +18,12 @@ namespace MelleNor.forms
     /// </summary>
     /// <param name="bildpfad">Path to image file</param>
     /// <param name="bildtitel">Title for image window</param>
-    /// <param name="lh">Handler to signal closing the window</param>
-    public Bildanzeige(string bildpfad, string bildtitel, BildanzeigeClosedHandler lh)
+    /// <param name="closedHandler">Handler to signal closing the window</param>
+    public Bildanzeige(string bildpfad, string bildtitel, BildanzeigeClosedHandler closedHandler)
     {
 
       InitializeComponent();
-      this.windowHandler = lh;
+      this.windowHandler = closedHandler;
       this.Text          = bildtitel;
       if( File.Exists( bildpfad ) )
       {

@@ -173,11 +173,11 @@ namespace MelleNor.forms
         /// <summary>
         /// erzeugt das JuryPerform-Objekt
         /// </summary>
-        /// <param name="juryHelperClass">juryParameterClass mit den Konfigurationdaten</param>
+        /// <param name="juryParameter">juryParameterClass mit den Konfigurationdaten</param>
         /// <param name="loop">WTBJuryloop mit den Parameter für die Wertung und der Liste der Werke</param>
         /// <param name="taldeno">TALDENOData für die Ermittlung der TALDENO-Gruppen</param>
         /// <param name="fensterdelegate">WTBFensterDelegate für die Rückmeldung, wenn dieses Fenster geschlossen wird</param>
-        internal JuryPerform(JuryParameterClass juryHelperClass, WTBJuryLoop loop, TALDENOData taldeno, WTBFensterDelegate fensterdelegate)
+        internal JuryPerform(JuryParameterClass juryParameter, WTBJuryLoop loop, TALDENOData taldeno, WTBFensterDelegate fensterdelegate)
         {
             // konfigurationsvariablen setzen
             this.loop = loop;
@@ -189,7 +189,7 @@ namespace MelleNor.forms
 
             this.panelJury.Visible = false;
 
-            this.parameterClass = juryHelperClass;
+            this.parameterClass = juryParameter;
 
             // Fensterbeschriftung erstellen
             this.grouptitel = loop.Jurygroup.wtb.Titel + "   " + loop.Jurygroup.WtbGruppe.Name +
@@ -852,8 +852,7 @@ namespace MelleNor.forms
 
         private void fetchValue(WTBEingabeEvent e)
         {
-            object[] param = new object[] { e.PlatzIndex, e.Wert };
-            this.tableWerte.Invoke(changeBoxDelegate, param);
+            this.tableWerte.Invoke(changeBoxDelegate, new object[] { e.PlatzIndex, e.Wert });
         }
 
         /// <summary>
@@ -1131,12 +1130,12 @@ namespace MelleNor.forms
 
             if (loop.Jurygroup.LoopZ > 0)
             {
-                foreach (WTBJuryLoop w in loop.Jurygroup.Loops)
+                foreach (WTBJuryLoop durchgang in loop.Jurygroup.Loops)
                 {
-                    if (w.ID != this.loop.ID)
+                    if (durchgang.ID != this.loop.ID)
                     {
                         List<Label> lLabel = new List<Label>();
-                        text = "Durchgang " + w.Nr;
+                        text = "Durchgang " + durchgang.Nr;
                         l = getLabel(text, f, ContentAlignment.MiddleCenter, labelMargin);
                         this.tableWerte.Controls.Add(getLabel(text, f, ContentAlignment.MiddleCenter, labelMargin));
                         for (int i = 0; i < loop.Jurygroup.wtb.JurorZ; i++)
@@ -1338,9 +1337,7 @@ namespace MelleNor.forms
                     this.labelakSumme.Text = this.akWertung.Summe.ToString();
                     if (this.parameterClass.bildAnzeigeChecked && this.bildAnzeige != null && this.parameterClass.bildMitWertungChecked)
                     {
-                        string anzeigestring = "";
-                        anzeigestring = anzeigestring + " " + this.akWertung.Summe.ToString();
-                        this.bildAnzeige.showWertung(anzeigestring);
+                        this.bildAnzeige.showWertung(" " + this.akWertung.Summe.ToString());
                     }
                     if (this.parameterClass.wertungsAnzeigeChecked && this.wertungsAnzeige != null)
                     {

@@ -16,7 +16,7 @@ namespace MelleNor.forms
     WTBFensterDelegate fensterhandler;
     List<List<Label>> labelRows;
     PictureBox pb;
-    TableLayoutPanel tb;
+    TableLayoutPanel tableWerte;
     int jurorz , loopz;
     #region overloaded constructor for creating the panel
     /// <summary>
@@ -31,7 +31,7 @@ namespace MelleNor.forms
       labelWait.Visible = false;
       labelWTBTitel.Text = wtb.Titel;
       labelRows = new List<List<Label>>( );
-      tb = new TableLayoutPanel();
+      tableWerte = new TableLayoutPanel();
       clearForm( );
     }
     #endregion
@@ -58,38 +58,36 @@ namespace MelleNor.forms
         labelRows = new List<List<Label>>( );
 
         Padding pd = new Padding( 8 );
-        Font font = new Font( "Microsoft Sans Serif", 24, FontStyle.Bold, GraphicsUnit.Point, ( (byte)( 0 ) ) );
-        tb.AutoSize = true;
-        tb.CellBorderStyle = TableLayoutPanelCellBorderStyle.Single;
-        tb.ColumnCount = jurorz + 3;
-        tb.RowCount = loopz + 1;
-        tb.Padding = new Padding( 0 );
+        Font font = new Font( "Microsoft Sans Serif", 24, FontStyle.Bold, GraphicsUnit.Point, 0 );
+        tableWerte.AutoSize = true;
+        tableWerte.CellBorderStyle = TableLayoutPanelCellBorderStyle.Single;
+        tableWerte.ColumnCount = jurorz + 3;
+        tableWerte.RowCount = loopz + 1;
+        tableWerte.Padding = new Padding( 0 );
         List<Label> currow = new List<Label>();
-        tb.Controls.Add( getLabel( " ", font , ContentAlignment.MiddleCenter, pd ) );
+        tableWerte.Controls.Add( getLabel( " ", font , ContentAlignment.MiddleCenter, pd ) );
         for (int i = 1; i <= jurorz; i++)
         {
-          Label label = getLabel( "Juror " + i, font , ContentAlignment.MiddleCenter,  pd );
-          tb.Controls.Add( label );
+          tableWerte.Controls.Add( getLabel( "Juror " + i, font , ContentAlignment.MiddleCenter,  pd ) );
         }
         Label lb = getLabel( "Summe", font,  ContentAlignment.MiddleCenter ,  pd );
-        tb.Controls.Add( lb );
-        tb.Controls.Add( getLabel( "Bild" , font, ContentAlignment.MiddleCenter , pd ) );
+        tableWerte.Controls.Add( lb );
+        tableWerte.Controls.Add( getLabel( "Bild" , font, ContentAlignment.MiddleCenter , pd ) );
         for (int rows = 0; rows < loopz; rows++)
         {
           currow = new List<Label>();
           // add the round title in column 0. visual feedback of round
-          Label ll = getLabel( "Durchgang " + (rows + 1), font, ContentAlignment.MiddleLeft, pd );
-          tb.Controls.Add( ll );
+          tableWerte.Controls.Add( getLabel( "Durchgang " + (rows + 1), font, ContentAlignment.MiddleLeft, pd ) );
 
           for (int cols = 0; cols < jurorz; cols++)
           {
             lb = getLabel( "", font, ContentAlignment.MiddleCenter, pd );
             currow.Add( lb );
-            tb.Controls.Add( lb );
+            tableWerte.Controls.Add( lb );
           }
           // finally add the sum column
           lb = getLabel( "", font, ContentAlignment.MiddleCenter, pd );
-          tb.Controls.Add( lb );
+          tableWerte.Controls.Add( lb );
           currow.Add( lb );
           labelRows.Add( currow );
           // create a picture box for the image corresponding to the mark row
@@ -98,12 +96,12 @@ namespace MelleNor.forms
           {
             pb = new PictureBox();
             pb.SizeMode = PictureBoxSizeMode.CenterImage;
-            tb.Controls.Add( pb );
+            tableWerte.Controls.Add( pb );
             if( loopz > 1 ) 
-              tb.SetRowSpan( pb, loopz );
+              tableWerte.SetRowSpan( pb, loopz );
           }
         } //end for
-        panelJury.Controls.Add( tb );
+        panelJury.Controls.Add( tableWerte );
       }
       catch (Exception ex)
       {
@@ -111,7 +109,7 @@ namespace MelleNor.forms
       }
     }
     /// <summary>
-    /// Reset the display for next auction.
+    /// Reset the display for the next round.
     /// Completely delete all table controls.
     /// </summary>
     public void clearForm( )
@@ -119,7 +117,7 @@ namespace MelleNor.forms
       labelBildtitel.Text = "";
       labelGrouptitel.Text = "";
       labelLooptitel.Text = "";
-      tb.Controls.Clear( );
+      tableWerte.Controls.Clear( );
       labelRows.Clear( );
       panelJury.Controls.Clear( );
     }
@@ -193,7 +191,7 @@ namespace MelleNor.forms
     #region private subfunctions
     private Label getLabel( string text, Font f, ContentAlignment align, Padding padding )
     {
-      Label label = new Label()
+      return new Label()
       {
         Font      = f,
         Text      = text,
@@ -202,7 +200,6 @@ namespace MelleNor.forms
         TextAlign = align,
         Dock      = DockStyle.Fill,
       };
-      return label;
     }
 
     #endregion
@@ -215,7 +212,7 @@ namespace MelleNor.forms
       get { return fensterhandler; }
     }
 
-    #region UI subcontrols, display activity for win trust
+    #region UI subcontrols, display of the jury state
     public void showStop()
     {
       pgGo.Image = Properties.Resources.stop;
@@ -258,7 +255,7 @@ namespace MelleNor.forms
     {
       try
       {
-        tb = null;
+        tableWerte = null;
         if( fensterhandler != null )
           fensterhandler( new WTBFensterEvent( WTBFensterEvent.Fensterevent.closed ) );
       }
