@@ -276,7 +276,7 @@ namespace MelleNor.forms
                     return;
                 }
 
-                ExportStartliste exportList = new ExportStartliste(group, taldeno);
+                new ExportStartliste(group, taldeno);
 
 
             }catch(Exception ex)

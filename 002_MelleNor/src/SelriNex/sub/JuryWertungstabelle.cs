@@ -327,7 +327,7 @@ namespace MelleNor.forms.sub
             foreach (TALDENOWettbewerb.data.WTBPraemie pr in wtb.WtbPraemien)
             {
                 DataRow praemie = ds.Tables[1].NewRow();
-                praemie["PR_ID"] = (int)pr.ID;
+                praemie["PR_ID"] = pr.ID;
                 praemie["PR_TEXT"] = pr.Praemierung;
 
                 ds.Tables[1].Rows.Add(praemie);

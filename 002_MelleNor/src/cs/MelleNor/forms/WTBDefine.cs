@@ -628,18 +628,14 @@ namespace MelleNor.forms {
                     // sortieren
             this.wtb.WtbGruppen.Sort(
                 delegate( WTBGruppe g1, WTBGruppe g2 ) {
-                    int er = 0;
-                    er = g1.ID.CompareTo( g2.ID );
-                    return Comparer<int>.Default.Compare(er, 0); ;
+                    return Comparer<int>.Default.Compare(g1.ID.CompareTo( g2.ID ), 0);
                 }
             );
                     // sortieren
                     this.wtb.WtbPraemien.Sort( delegate( WTBPraemie p1, WTBPraemie p2 ) {
-                                              int er = 0; er = p1.ID.CompareTo( p2.ID ); return Comparer<int>.Default.Compare( er, 0 ); ; } );
+                                              return Comparer<int>.Default.Compare( p1.ID.CompareTo( p2.ID ), 0 ); } );
                     this.wtb.Themen.Sort( delegate( WTBThema t1, WTBThema t2 ) {
-                                             int er = 0;
-                                             er = t1.ThemaID.CompareTo( t2.ThemaID );
-                                             return Comparer<int>.Default.Compare( er, 0 ); ;
+                                             return Comparer<int>.Default.Compare( t1.ThemaID.CompareTo( t2.ThemaID ), 0 );
                                          } );
 
                     WTBXml xml = new WTBXml();
@@ -745,13 +741,13 @@ namespace MelleNor.forms {
                 this.dgPraemien.DataSource = null;
 
                 // Kategorien
-                foreach ( WTBKategorie wg1 in this.wtb.Kategorien ) {
-                    this.kats.Add( wg1 );
+                foreach ( WTBKategorie kat in this.wtb.Kategorien ) {
+                    this.kats.Add( kat );
                 }
 
                 // Themen
-                foreach ( WTBThema wg2 in this.wtb.Themen ) {
-                    this.themen.Add( wg2 );
+                foreach ( WTBThema thema in this.wtb.Themen ) {
+                    this.themen.Add( thema );
                 }
 
                 // Prämien
@@ -764,8 +760,8 @@ namespace MelleNor.forms {
 
                 // Gruppen
                 // Juriergruppen einlesen
-                foreach ( WTBGruppe wg3 in wtb.WtbGruppen ) {
-                    WTBGruppenPanel kg = new WTBGruppenPanel( this.kats.IDs, this.themen.IDs, wg3 );
+                foreach ( WTBGruppe gruppe in wtb.WtbGruppen ) {
+                    WTBGruppenPanel kg = new WTBGruppenPanel( this.kats.IDs, this.themen.IDs, gruppe );
                     this.addWTBGruppenDefine( kg );
                 }
 

@@ -39,8 +39,8 @@ namespace MelleNor.forms
             pd.EndPrint += new PrintEventHandler(pd_EndPrint);
             pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
             pd.DefaultPageSettings.Margins = new Margins(20, 20, 20, 20);
-            hardW = (int)pd.DefaultPageSettings.Bounds.Width;
-            hardH = (int)pd.DefaultPageSettings.Bounds.Height;
+            hardW = pd.DefaultPageSettings.Bounds.Width;
+            hardH = pd.DefaultPageSettings.Bounds.Height;
 
             foreach (WTBGruppe g in wtb.WtbGruppen)
             {
@@ -149,11 +149,11 @@ namespace MelleNor.forms
                     for (int i = 0; i < 2; i++)
                     {
                         string titel = "Thema: " + wtb.getThemaByID(elist[printedz].themaid).Thema;
-                        g.DrawString(elist[printedz].praemie, font1, brush1, new PointF((float)colx[i], (float)(rowy[j] + texty[0])));
-                        g.DrawString(elist[printedz].titel, fontT, bb, new PointF((float)colx[i], (float)(rowy[j] + texty[1])));
-                        g.DrawString(titel, font2, bb, new PointF((float)colx[i], (float)(rowy[j] + texty[2])));
-                        g.DrawString(elist[printedz].name, font2, bb, new PointF((float)colx[i], (float)(rowy[j] + texty[3])));
-                        g.DrawString(elist[printedz].fotogruppe, font2, bb, new PointF((float)colx[i], (float)(rowy[j] + texty[4])));
+                        g.DrawString(elist[printedz].praemie, font1, brush1, new PointF(colx[i], rowy[j] + texty[0]));
+                        g.DrawString(elist[printedz].titel, fontT, bb, new PointF(colx[i], rowy[j] + texty[1]));
+                        g.DrawString(titel, font2, bb, new PointF(colx[i], rowy[j] + texty[2]));
+                        g.DrawString(elist[printedz].name, font2, bb, new PointF(colx[i], rowy[j] + texty[3]));
+                        g.DrawString(elist[printedz].fotogruppe, font2, bb, new PointF(colx[i], rowy[j] + texty[4]));
                         g.DrawImage(logo, colx[i] + etw - 100, rowy[j] + texty[4]-2, logosize.Width, logosize.Height);
                         if (printedz >=elist.Count - 1)
                         {

@@ -112,13 +112,13 @@ namespace MelleNor.forms
                     return;
                 }
 
-                hsql = "update BILDER set JURY_ID=-1, PRAEMIE_ID=0"; ;
+                hsql = "update BILDER set JURY_ID=-1, PRAEMIE_ID=0";
                 sqlite.executeCommand(hsql, true);
 
-                hsql = "alter table JURYGROUPS rename to _JURYGROUPS";;
+                hsql = "alter table JURYGROUPS rename to _JURYGROUPS";
                 sqlite.executeCommand(hsql);
 
-                hsql = "alter table JURYLOOPS rename to _JURYLOOPS"; ;
+                hsql = "alter table JURYLOOPS rename to _JURYLOOPS";
                 sqlite.executeCommand(hsql);
 
                 hsql = "CREATE TABLE JURYGROUPS(JURY_ID integer PRIMARY KEY,JURY_GROUPID varchar(3),JURY_AUTGRP integer)";
