@@ -471,8 +471,8 @@ namespace EvvaTor
             try
             {
                 String landKey = bezirkKennung.Substring(0, 2);
-                String BezirkNrAsStr = bezirkKennung.Substring(2, 2);
-                long bezirkNr = Int64.Parse(BezirkNrAsStr);
+                String bezirkNrAsStr = bezirkKennung.Substring(2, 2);
+                long bezirkNr = Int64.Parse(bezirkNrAsStr);
                 return this.getBezirkByNr(landKey, bezirkNr);
             }
             catch (Exception e)

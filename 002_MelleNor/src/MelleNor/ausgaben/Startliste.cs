@@ -106,7 +106,7 @@ namespace MelleNor.data
             string sql = "";
             try
             {
-                sql = "select * from JURYGROUPS order by JURY_NR"; ;
+                sql = "select * from JURYGROUPS order by JURY_NR";
                 DataTable jurygroups = wtb.Sqlite.executeQuery(sql);
                 foreach (DataRow row in jurygroups.Rows)
                 {
