@@ -120,16 +120,26 @@ namespace Tests
                     // Wertungs- und Bildanzeige wie der Benutzer über die Häkchen einschalten
                     ((CheckBox)Feld(jp, "checkWertanzeige")).Checked = true;
                     ((CheckBox)Feld(jp, "checkBildanzeige")).Checked = true;
+                    // Vorschau: Werte der Eingabegeräte werden nicht übernommen
+                    ((CheckBox)Feld(jp, "checkVorschau")).Checked = true;
                     Rufe(jp, "btnStart_Click", null, EventArgs.Empty);
+                    for (int i = 0; i < 3; i++) Rufe(jp, "aktualisiereBox", i, 8);
+                    Assert.Equal(new[] { 0, 0, 0 }, ((WTBWertung)Feld(jp, "akWertung")).Werte);
                     var boxen = (List<TextBox>)Feld(jp, "tbRow");
                     Action<string[]> eingabe = werte =>
                     {
                         for (int i = 0; i < werte.Length; i++) boxen[i].Text = werte[i];
                         Rufe(jp, "checkWerteEingabe");
                     };
-
-                    // unter Minwertung (1) und über 10 wird nicht übernommen, auch nicht als Korrektur einer gültigen Wertung
-                    eingabe(new[] { "", "4", "7" });
+                    // Stopp und wieder Start, nun wertend
+                    Assert.Empty(MainWindowTests.MitDialogen(() =>
+                    {
+                        Rufe(jp, "btnStart_Click", null, EventArgs.Empty);
+                        ((CheckBox)Feld(jp, "checkVorschau")).Checked = false;
+                        Rufe(jp, "btnStart_Click", null, EventArgs.Empty);
+                        // unter Minwertung (1) und über 10 wird nicht übernommen, auch nicht als Korrektur einer gültigen Wertung
+                        eingabe(new[] { "", "4", "7" });
+                    }));
                     eingabe(new[] { "0", "11", "7" });
                     Assert.Equal(new[] { "", "", "7" }, boxen.Select(t => t.Text));
                     Assert.Equal(new[] { 0, 0, 7 }, ((WTBWertung)Feld(jp, "akWertung")).Werte);
@@ -153,6 +163,11 @@ namespace Tests
                     }
                     ((CheckBox)Feld(jp, "checkWertanzeige")).Checked = false;
                     ((CheckBox)Feld(jp, "checkBildanzeige")).Checked = false;
+                    // abgewählte Anzeigen öffnet das Schließen der Jurierung nicht wieder
+                    jp.Show();
+                    jp.Close();
+                    Assert.Null(jp.wertungsAnzeige);
+                    Assert.Null(jp.bildAnzeige);
                 }
 
                 g.readLoops();

@@ -45,7 +45,6 @@ namespace MelleNor.forms
     private void btnExit_Click(object sender, EventArgs e)
     {
       Close();
-      windowHandler.Invoke();
     }
 
     /// <summary>
@@ -56,6 +55,8 @@ namespace MelleNor.forms
     /// <param name="e">closed event</param>
     private void Bildanzeige_FormClosed(object sender, FormClosedEventArgs e)
     {
+      if( this.pictureBox.Image != null )
+        this.pictureBox.Image.Dispose( );
       windowHandler.Invoke();
     }
     #endregion

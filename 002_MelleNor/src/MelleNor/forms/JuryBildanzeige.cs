@@ -183,7 +183,15 @@ namespace MelleNor.forms
 		        if (System.IO.File.Exists(fullName) == true)
 		        {
 		            fs = new System.IO.FileStream(fullName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-		            this.pictureBox.Image = new Bitmap(System.Drawing.Image.FromStream(fs));
+		            Image altesBild = this.pictureBox.Image;
+		            using (Image bild = System.Drawing.Image.FromStream(fs))
+		            {
+		                this.pictureBox.Image = new Bitmap(bild);
+		            }
+		            if (altesBild != null)
+		            {
+		                altesBild.Dispose();
+		            }
 		        }
 		        else
 		        {

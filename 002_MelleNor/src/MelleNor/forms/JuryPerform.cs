@@ -835,6 +835,8 @@ namespace MelleNor.forms
         {
             try
             {
+                // in der Vorschau wird nicht gewertet
+                if (this.preview) return;
                 this.tbRow[index].Text = val.ToString();
                 this.checkWerteEingabe();
             }
@@ -1413,6 +1415,7 @@ namespace MelleNor.forms
                 this.parameterClass.bildAnzeigeChecked = checkstatus;
                 this.checkBildanzeige.Checked = checkstatus;
                 this.bildAnzeige.Close();
+                this.bildAnzeige = null;
             }
         }
 
@@ -1472,6 +1475,7 @@ namespace MelleNor.forms
             this.checkWertanzeige.Checked = checkstatus;
             this.parameterClass.wertungsAnzeigeChecked = checkstatus;
             this.wertungsAnzeige.Close();
+            this.wertungsAnzeige = null;
         }
 
         /// <summary>
@@ -1482,7 +1486,9 @@ namespace MelleNor.forms
         {
             if (ev.Fensterereignis == WTBFensterEvent.Fensterevent.closed)
             {
+                this.updating = true;
                 this.closeWerteAnzeige(false);
+                this.updating = false;
             }
         }
 
@@ -1626,8 +1632,8 @@ namespace MelleNor.forms
                     if (this.parameterClass.serialInput == null)
                     {
                         this.parameterClass.serialInput = new JurySerialGeraet(this.parameterClass.comportName);
-                        this.parameterClass.serialInput.startWatch(eingabeHandler);
                     }
+                    this.parameterClass.serialInput.startWatch(eingabeHandler);
                     this.parameterClass.serialInputChecked = true;
                 }
             }
@@ -1690,7 +1696,6 @@ namespace MelleNor.forms
                         }
                         this.btnStart.Text = "Stopp";
                         startLoop();
-                        this.bewerteBild();
                     }
                     else
                     {
@@ -1724,6 +1729,7 @@ namespace MelleNor.forms
                     if (this.wertungsAnzeige != null)
                     {
                         this.wertungsAnzeige.clearForm();
+                        this.wertungsAnzeige.configTable(this.loop);
                         if (this.parameterClass.wertungsAnzeigeChecked && this.wertungsAnzeige != null)
                         {
                             this.wertungsAnzeige.showStop();

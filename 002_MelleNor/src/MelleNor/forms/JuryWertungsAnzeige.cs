@@ -117,6 +117,8 @@ namespace MelleNor.forms
       labelBildtitel.Text = "";
       labelGrouptitel.Text = "";
       labelLooptitel.Text = "";
+      for( int i = tableWerte.Controls.Count - 1; i >= 0; i-- )
+        tableWerte.Controls[i].Dispose( );
       tableWerte.Controls.Clear( );
       labelRows.Clear( );
       panelJury.Controls.Clear( );
