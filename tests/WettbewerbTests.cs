@@ -199,16 +199,24 @@ namespace Tests
             using (WettbewerbFixture f = new WettbewerbFixture())
             {
                 Jurieren(f);
+                // Werke 1 und 2 gleich bewertet (Bronze, Summe 24); Werk 6 sehr flach
+                f.Wtb.Sqlite.executeCommand("update WERTE set WERTE='8;9;7' where BILD_ID=1; update BILDER set PRAEMIE_ID=3 where BILD_ID=1");
+                using (Bitmap bmp = new Bitmap(1000, 2))
+                {
+                    bmp.Save(Path.Combine(f.Ordner, "Bilder", "W6.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
                 // die Arbeit des Konstruktors, Fehler als Ausnahme statt als MessageBox
                 Rufe(Teil<WTBPresentationExport>("wtb", f.Wtb, "data", new WTBStatistik(f.Wtb)), "manageDirectories");
                 string web = f.Wtb.Pfad + "\\Export\\Web\\";
                 Func<string, string> html = n => File.ReadAllText(web + n);
                 Func<string, string> bilder = n => string.Join(",", System.Text.RegularExpressions.Regex.Matches(html(n), "thumbs/(W\\d)").Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value));
-                // je Jurygruppe der Erwachsenen eine Seite, Jugend auf einer Seite; nur prämierte Werke, höchste Prämie zuerst
+                // je Jurygruppe der Erwachsenen eine Seite, Jugend auf einer Seite; nur prämierte Werke, höchste Prämie zuerst, dann Summe, dann Bildnummer
                 Assert.Equal(new[] { "W3,W1,W2", "W6,W7", "W5" }, new[] { "A.html", "B.html", "Jugend.html" }.Select(bilder));
                 Assert.Contains("title=\"Gold: Name3 Vorname3, Gruppe 2 - Titel 3\"", html("A.html"));
                 Assert.Contains("title=\"Name1 Vorname1, Gruppe 1 - Titel 7\"", html("B.html"));
                 Assert.False(File.Exists(web + "img\\W4.jpg"));
+                // die letzte Zeile der Jugend mit leeren Zellen aufgefüllt und geschlossen
+                Assert.Contains("<td>&nbsp;</td>\n<td>&nbsp;</td>\n<td>&nbsp;</td>\n</tr>\n</table>", html("Jugend.html"));
                 // Bild und Vorschau eingepasst in 720x600 und 160x140 (Quelle 60x40)
                 foreach (var ordnerGroesse in new[] { Tuple.Create("img", new Size(720, 480)), Tuple.Create("thumbs", new Size(160, 107)) })
                 {
@@ -219,6 +227,16 @@ namespace Tests
                         Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, i.RawFormat.Guid);
                     }
                 }
+                using (Stream s = File.OpenRead(web + "thumbs\\W6.jpg"))
+                using (Image i = Image.FromStream(s))
+                {
+                    Assert.Equal(new Size(160, 1), i.Size);
+                }
+
+                // prämiertes Werk 8 ohne Bilddatei: Fehler, die Seite B.html ist danach geschlossen
+                f.Wtb.Sqlite.executeCommand("update BILDER set PRAEMIE_ID=1 where BILD_ID=8");
+                Assert.ThrowsAny<Exception>(() => Rufe(Teil<WTBPresentationExport>("wtb", f.Wtb, "data", new WTBStatistik(f.Wtb)), "manageDirectories"));
+                using (File.Open(web + "B.html", FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
             }
         }
     }

@@ -44,8 +44,9 @@ namespace TALDENOWettbewerb
         private static void speichern(Image bild, string ziel, int breite, int hoehe, long qualitaet)
         {
             double faktor = Math.Min((double)breite / bild.Width, (double)hoehe / bild.Height);
-            int w = (int)Math.Round(bild.Width * faktor);
-            int h = (int)Math.Round(bild.Height * faktor);
+            // mindestens ein Pixel, auch bei sehr schmalen oder flachen Bildern
+            int w = Math.Max(1, (int)Math.Round(bild.Width * faktor));
+            int h = Math.Max(1, (int)Math.Round(bild.Height * faktor));
 
             Directory.CreateDirectory(Path.GetDirectoryName(ziel));
             using (Bitmap neu = new Bitmap(w, h))

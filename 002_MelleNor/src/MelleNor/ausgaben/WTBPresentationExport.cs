@@ -89,6 +89,8 @@ namespace MelleNor.ausgaben
         }
         private void writeHTMLFile(List<WTBStatistikWerk> werkliste, string htmlfilename, WTBGruppe wtbgruppe)
         {
+            FileStream fs = null;
+            StreamWriter datei = null;
             try
             {
                 werkliste.Sort(delegate(WTBStatistikWerk w1, WTBStatistikWerk w2)
@@ -96,14 +98,11 @@ namespace MelleNor.ausgaben
                     int n = w2.PraemienWert.CompareTo(w1.PraemienWert);
                     if (n == 0)
                     {
-                        n = w1.Bildnummer.CompareTo(w2.Bildnummer);
                         n = w2.Summe.CompareTo(w1.Summe);
+                        if (n == 0) { n = w1.Bildnummer.CompareTo(w2.Bildnummer); }
                     }
                     return n;
                 });
-
-                FileStream fs = null;
-                StreamWriter datei = null;
 
                 fs = new FileStream(htmlfilename, FileMode.Create, FileAccess.Write);
                 datei = new StreamWriter(fs, System.Text.Encoding.UTF8);
@@ -191,11 +190,19 @@ namespace MelleNor.ausgaben
                 fs.Dispose();
                 datei.Dispose();
             }
-            catch (Exception ex) { throw ex; }
+            catch (Exception ex)
+            {
+                // Datei auch bei einem Fehler (z.B. beim Kopieren eines Bildes) schließen
+                if (datei != null) { datei.Close(); }
+                if (fs != null) { fs.Close(); }
+                throw ex;
+            }
         }
 
         private void writeHTMLJugendFile(List<WTBStatistikWerk> werkliste, string htmlfilename)
         {
+            FileStream fs = null;
+            StreamWriter datei = null;
             try
             {
                 werkliste.Sort(delegate(WTBStatistikWerk w1, WTBStatistikWerk w2)
@@ -204,14 +211,11 @@ namespace MelleNor.ausgaben
                     if (n == 0) { n = w2.PraemienWert.CompareTo(w1.PraemienWert); }
                     if (n == 0)
                     {
-                        n = w1.Bildnummer.CompareTo(w2.Bildnummer);
                         n = w2.Summe.CompareTo(w1.Summe);
+                        if (n == 0) { n = w1.Bildnummer.CompareTo(w2.Bildnummer); }
                     }
                     return n;
                 });
-
-                FileStream fs = null;
-                StreamWriter datei = null;
 
                 fs = new FileStream(htmlfilename, FileMode.Create, FileAccess.Write);
                 datei = new StreamWriter(fs, System.Text.Encoding.UTF8);
@@ -302,6 +306,14 @@ namespace MelleNor.ausgaben
                         }
                     }
                 }
+                if (rcount > 0 && rcount < 4)
+                {
+                    for (int j = rcount; j < 4; j++)
+                    {
+                        datei.WriteLine("<td>&nbsp;</td>");
+                    }
+                    datei.WriteLine("</tr>");
+                }
 
                 datei.WriteLine("</table>");
                 datei.WriteLine("</div>");
@@ -312,7 +324,13 @@ namespace MelleNor.ausgaben
                 fs.Dispose();
                 datei.Dispose();
             }
-            catch (Exception ex) { throw ex; }
+            catch (Exception ex)
+            {
+                // Datei auch bei einem Fehler (z.B. beim Kopieren eines Bildes) schließen
+                if (datei != null) { datei.Close(); }
+                if (fs != null) { fs.Close(); }
+                throw ex;
+            }
         }
 
         private void manageDirectories()
