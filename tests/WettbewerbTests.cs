@@ -163,20 +163,24 @@ namespace Tests
                 // ein Titel mit Semikolon bleibt in den Listen ein Feld
                 f.Wtb.Sqlite.executeCommand("update BILDER set BILD_TITEL='Titel; 1' where BILD_ID=1");
                 Jurieren(f);
+                // Jurygruppe B Jugend (Werk 9) noch ohne Startnummern und Durchgang
+                f.AddWerk(9, 4, "B", true, true);
+                new WTBJuryGroup(f.Wtb, f.Taldeno, "B") { AutorGruppe = Wettbewerb.Autorgruppe.jugend }.save();
                 // WTBCSVExport nach seinem Ordnerdialog: Teile in den Exportordner des gewählten Verzeichnisses
                 string ziel = TALDENODateiFunction.createExportFolder(f.Wtb.Pfad, "Export", "Listen");
                 WTBCSVExport export = Teil<WTBCSVExport>("data", new WTBStatistik(f.Wtb), "destdir", ziel);
                 Rufe(export, "exportAnnahmeListe");
-                Rufe(export, "exportAlleWerke");
+                Assert.Empty(MainWindowTests.MitDialogen(() => Rufe(export, "exportAlleWerke")));
                 Rufe(export, "exportPunkte", new PunkteFilter { landid = "", bezid = -1, grpid = -1, autid = -1, clipping = true, clippvalue = 1 });
                 Rufe(export, "exportStatistik");
 
                 Func<string, string[]> zeilen = n => File.ReadAllLines(ziel + "\\" + n, Encoding.GetEncoding(1252));
                 Assert.Equal(new[] { "A-AlleWerke.csv", "A-J-AlleWerke.csv", "Annahmen.csv", "AutorenPunktenErw.csv", "AutorenPunktenJgd.csv",
-                    "B-AlleWerke.csv", "GruppenPunkte.csv", "Statistik.rtf" }, Directory.GetFiles(ziel).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+                    "B-AlleWerke.csv", "B-J-AlleWerke.csv", "GruppenPunkte.csv", "Statistik.rtf" }, Directory.GetFiles(ziel).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
                 // alle Werke je Jurygruppe mit den Werten der Juroren
                 Assert.Equal(new[] { 5, 2, 4 }, new[] { "A", "A-J", "B" }.Select(g => zeilen(g + "-AlleWerke.csv").Length));
                 Assert.Equal("01 Bezirk 1;01 Gruppe 1;Name1, Vorname1;A-1;\"Titel; 1\";9;10;8;27;4;Silber;W1.jpg", zeilen("A-AlleWerke.csv")[1]);
+                Assert.Equal("02 Bezirk 2;01 Gruppe 2;Name4, Vorname4;A-9;Titel 9;;;;;0;;W9.jpg", zeilen("B-J-AlleWerke.csv")[1]);
                 // Annahmen: Jugendkennung und Bildnummer, je Wettbewerbsgruppe beste Werke zuerst
                 Assert.Equal("A-3,A-1,A-2,JA-5,A-6,A-7", string.Join(",", zeilen("Annahmen.csv").Skip(1).Select(z => z.Split(';')[1] + z.Split(';')[2])));
                 Assert.StartsWith("A Gruppe A;;A-1;\"Titel; 1\";NRW0101001;", zeilen("Annahmen.csv")[2]);

@@ -52,34 +52,49 @@ namespace MelleNor.ausgaben
             fs = new System.IO.FileStream(exportfile, System.IO.FileMode.Create, System.IO.FileAccess.Write);
             sw = new System.IO.StreamWriter(fs, System.Text.Encoding.GetEncoding(1252));
 
-            string zeile = "Bezirk;Gruppe;Autor;Bildnr;Titel;Punkte";
-            int n;
-            for (n = 0; n < data.wtb.JurorZ; n++)
-                zeile += ";";
-            zeile += "Summe;AZ;Auszeichnung;Datei";
-            sw.WriteLine(zeile);
-
-            TALDENOBezirk bezirk;
-            TALDENOGruppe gruppe;
-            TALDENOAutor autor;
-            WTBWertung wertung;
-
-            foreach (WTBStatistikWerk werk in liste)
+            try
             {
-                bezirk = taldeno.Bezirke[werk.TaldenoBezirkID];
-                gruppe = taldeno.Gruppen[werk.TaldenoGruppeID];
-                autor = taldeno.Autoren[werk.TaldenoAutorID];
-                wertung = werk.getLastWertung();
-                zeile = bezirk.NummerAsString + " " + werk.TALDENOBezirk + ";" + gruppe.NummerAsString + " " + gruppe.Name + ";" + ExportAnnahmeliste.CsvFeld(autor.Name1 + ", " + autor.Vorname) + ";" + werk.Bildnummer + ";" + ExportAnnahmeliste.CsvFeld(werk.Bildtitel) + ";";
-                foreach (int punkte in wertung.Werte)
-                {
-                    zeile += punkte.ToString() + ";";
-                }
-                zeile += werk.Summe.ToString() + ";" + werk.PraemienWert + ";" + werk.Praemie + ";" + werk.Dateiname;
+                string zeile = "Bezirk;Gruppe;Autor;Bildnr;Titel;Punkte";
+                int n;
+                for (n = 0; n < data.wtb.JurorZ; n++)
+                    zeile += ";";
+                zeile += "Summe;AZ;Auszeichnung;Datei";
                 sw.WriteLine(zeile);
+
+                TALDENOBezirk bezirk;
+                TALDENOGruppe gruppe;
+                TALDENOAutor autor;
+                WTBWertung wertung;
+
+                foreach (WTBStatistikWerk werk in liste)
+                {
+                    bezirk = taldeno.Bezirke[werk.TaldenoBezirkID];
+                    gruppe = taldeno.Gruppen[werk.TaldenoGruppeID];
+                    autor = taldeno.Autoren[werk.TaldenoAutorID];
+                    wertung = werk.getLastWertung();
+                    zeile = bezirk.NummerAsString + " " + werk.TALDENOBezirk + ";" + gruppe.NummerAsString + " " + gruppe.Name + ";" + ExportAnnahmeliste.CsvFeld(autor.Name1 + ", " + autor.Vorname) + ";" + werk.Bildnummer + ";" + ExportAnnahmeliste.CsvFeld(werk.Bildtitel) + ";";
+                    if (wertung == null)
+                    {
+                        // Werk einer Jurygruppe ohne Durchgang: Punkte und Summe bleiben leer
+                        zeile += new string(';', data.wtb.JurorZ);
+                    }
+                    else
+                    {
+                        foreach (int punkte in wertung.Werte)
+                        {
+                            zeile += punkte.ToString() + ";";
+                        }
+                        zeile += werk.Summe.ToString();
+                    }
+                    zeile += ";" + werk.PraemienWert + ";" + werk.Praemie + ";" + werk.Dateiname;
+                    sw.WriteLine(zeile);
+                }
             }
-            sw.Close();
-            fs.Close();
+            finally
+            {
+                sw.Close();
+                fs.Close();
+            }
 
         }
 

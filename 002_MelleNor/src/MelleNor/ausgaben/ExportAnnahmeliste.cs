@@ -39,6 +39,8 @@ namespace MelleNor.ausgaben
             }
             catch (Exception ex)
             {
+                if (sw != null) { sw.Close(); }
+                if (stream != null) { stream.Close(); }
                 stream = null;
                 sw = null;
                 throw ex;

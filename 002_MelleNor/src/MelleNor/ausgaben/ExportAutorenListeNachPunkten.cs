@@ -52,6 +52,10 @@ namespace MelleNor.ausgaben
             }
             catch (Exception ex)
             {
+                if (swe != null) { swe.Close(); }
+                if (fse != null) { fse.Close(); }
+                if (swj != null) { swj.Close(); }
+                if (fsj != null) { fsj.Close(); }
                 throw ex;
             }
         }

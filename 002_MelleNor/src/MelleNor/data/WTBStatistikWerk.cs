@@ -263,6 +263,10 @@ namespace MelleNor.data
 		}
 		public WTBWertung getLastWertung()
 		{
+			if (wertungen.Count == 0)
+			{
+				return null; // Werk einer Jurygruppe ohne Durchgang
+			}
 			int idx= 0;
             int loop = 0;
 			for (int i= 0;i < wertungen.Count;i++)
