@@ -82,8 +82,7 @@ namespace MelleNor.data
                 long startnr = -1;
                 bildnr = row[0].ToString();
                 string taldenoKennung = bildnr.Substring(0, 2)+bildnr.Substring(7, 4);
-                long.TryParse(row[1].ToString(), out startnr);
-                if (startnr < 0) { throw new Exception("Falsche Startnummer"); }
+                if (!long.TryParse(row[1].ToString(), out startnr) || startnr < 0) { throw new Exception("Falsche Startnummer"); }
                 if (oldbsw != taldenoKennung)
                 {
                     long nrB = -1; long nrG = -1;

@@ -89,6 +89,7 @@ namespace MelleNor.data
             bildid = wertung.bildid;
             startnr = wertung.Startnr;
             bildnummer = wertung.Bildnummer;
+            wertungen = new List<WTBWertung> { wertung };
         }
 
 
@@ -174,7 +175,7 @@ namespace MelleNor.data
 		public String TaldenoLandID
 		{
 		    set { bswlandid = value; }
-		    get { return bswland.ID; }
+		    get { return bswlandid ?? bswland.ID; }
 			
 		}
 		public long TaldenoAutorID
