@@ -89,6 +89,7 @@ namespace MelleNor.data
             bildid = wertung.bildid;
             startnr = wertung.Startnr;
             bildnummer = wertung.Bildnummer;
+            wertungen = new List<WTBWertung> { wertung };
         }
 
 
@@ -174,7 +175,7 @@ namespace MelleNor.data
 		public String TaldenoLandID
 		{
 		    set { bswlandid = value; }
-		    get { return bswland.ID; }
+		    get { return bswlandid ?? bswland.ID; }
 			
 		}
 		public long TaldenoAutorID
@@ -263,6 +264,10 @@ namespace MelleNor.data
 		}
 		public WTBWertung getLastWertung()
 		{
+			if (wertungen.Count == 0)
+			{
+				return null; // Werk einer Jurygruppe ohne Durchgang
+			}
 			int idx= 0;
             int loop = 0;
 			for (int i= 0;i < wertungen.Count;i++)
