@@ -189,6 +189,12 @@ namespace Tests
                 MitDialogen(Knopf("btnSaveAs").PerformClick, kopie);
                 Assert.Contains("<Titel>Geändert<", File.ReadAllText(kopie));
                 Assert.Contains("<Titel>Test<", File.ReadAllText(datei));
+                // Speichern unter beginnt im Ordner der Datei; eine ungültige Jurorenzahl wird als 3 gespeichert und angezeigt
+                Feld(define, "tbJurorZ").Text = "x";
+                string name = Guid.NewGuid() + ".wtb";
+                MitDialogen(Knopf("btnSaveAs").PerformClick, name);
+                Assert.Contains("<JurorZ>3<", File.ReadAllText(Path.Combine(Path.GetDirectoryName(kopie), name)));
+                Assert.Equal("3", Feld(define, "tbJurorZ").Text);
                 // Neu nach dem Laden: Speichern fragt nach der Datei, statt die zuletzt gespeicherte zu überschreiben
                 Knopf("btnNew").PerformClick();
                 Feld(define, "tbTitel").Text = "Neu";

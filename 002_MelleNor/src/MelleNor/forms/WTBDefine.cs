@@ -129,6 +129,7 @@ namespace MelleNor.forms {
                 // sortieren
                 this.themen.sort();
                 // und auf änderungen achten
+                this.themen.ListChanged -= new ListChangedEventHandler( themen_ListChanged );
                 this.themen.ListChanged += new ListChangedEventHandler( themen_ListChanged );
 
                 // jetzt die spalten
@@ -142,7 +143,14 @@ namespace MelleNor.forms {
                 this.dgThemen.Columns[1].Width = 160;
                 this.dgThemen.Columns[2].Width = 50;
                 this.dgThemen.Columns[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                // Events
+                // Events, je einmal (die Tabellen werden bei jedem Laden und Neu wieder gefüllt)
+                this.dgThemen.Validated -= new EventHandler( dgThemen_Validated );
+                this.dgThemen.UserAddedRow -= new DataGridViewRowEventHandler( dgThemen_UserAddedRow );
+                this.dgThemen.UserDeletedRow -= new DataGridViewRowEventHandler( dgThemen_UserDeletedRow );
+                this.dgThemen.RowValidated -= new DataGridViewCellEventHandler( dgThemen_RowValidated );
+                this.dgThemen.RowValidating -= new DataGridViewCellCancelEventHandler( dgThemen_RowValidating );
+                this.dgThemen.RowEnter -= new DataGridViewCellEventHandler( dgThemen_ZeileGewechselt );
+                this.dgThemen.Leave -= new EventHandler( dgThemen_ZeileGewechselt );
                 this.dgThemen.Validated += new EventHandler( dgThemen_Validated );
                 this.dgThemen.UserAddedRow += new DataGridViewRowEventHandler( dgThemen_UserAddedRow );
                 this.dgThemen.UserDeletedRow += new DataGridViewRowEventHandler( dgThemen_UserDeletedRow );
@@ -247,6 +255,11 @@ namespace MelleNor.forms {
                 this.dgPraemien.Columns[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
                 // Events
+                this.dgPraemien.UserAddedRow -= new DataGridViewRowEventHandler( dgPraemien_UserAddedRow );
+                this.dgPraemien.RowValidating -= new DataGridViewCellCancelEventHandler( dgPraemien_RowValidating );
+                this.dgPraemien.RowValidated -= new DataGridViewCellEventHandler( dgPraemien_RowValidated );
+                this.dgPraemien.RowEnter -= new DataGridViewCellEventHandler( dgPraemien_ZeileGewechselt );
+                this.dgPraemien.Leave -= new EventHandler( dgPraemien_ZeileGewechselt );
                 this.dgPraemien.UserAddedRow += new DataGridViewRowEventHandler( dgPraemien_UserAddedRow );
                 this.dgPraemien.RowValidating += new DataGridViewCellCancelEventHandler( dgPraemien_RowValidating );
                 this.dgPraemien.RowValidated += new DataGridViewCellEventHandler( dgPraemien_RowValidated );
@@ -370,6 +383,12 @@ namespace MelleNor.forms {
                 this.dgKats.Columns[1].Width = 120;
                 this.dgKats.Columns[2].Width = 60;
                 this.dgKats.Columns[2].HeaderText = "Datei!";
+                this.dgKats.RowValidating -= new DataGridViewCellCancelEventHandler( dgKats_RowValidating );
+                this.dgKats.RowValidated -= new DataGridViewCellEventHandler( dgKats_RowValidated );
+                this.dgKats.UserAddedRow -= new DataGridViewRowEventHandler( dgKats_UserAddedRow );
+                this.dgKats.UserDeletedRow -= new DataGridViewRowEventHandler( dgKats_UserDeletedRow );
+                this.dgKats.RowEnter -= new DataGridViewCellEventHandler( dgKats_ZeileGewechselt );
+                this.dgKats.Leave -= new EventHandler( dgKats_ZeileGewechselt );
                 this.dgKats.RowValidating += new DataGridViewCellCancelEventHandler( dgKats_RowValidating );
                 this.dgKats.RowValidated += new DataGridViewCellEventHandler( dgKats_RowValidated );
                 this.dgKats.UserAddedRow += new DataGridViewRowEventHandler( dgKats_UserAddedRow );
@@ -557,7 +576,7 @@ namespace MelleNor.forms {
                 this.wtb.Themen.Clear();
                 this.wtb.Kategorien.Clear();
                 this.wtb.WtbPraemien.Clear();
-                this.tbJurorZ.Text = jz.ToString();
+                this.tbJurorZ.Text = this.wtb.JurorZ.ToString();
                 this.wtb.Themen = this.themen.getListe();
                 this.wtb.Kategorien = this.kats.getListe();
                 this.wtb.WtbPraemien = this.praemien.getListe();
@@ -654,7 +673,7 @@ namespace MelleNor.forms {
                 SaveFileDialog fsave = new SaveFileDialog();
                 string dir;
                 if ( wtbfullname.Length > 0 ) {
-                    dir = Path.GetFullPath( wtbfullname );
+                    dir = Path.GetDirectoryName( Path.GetFullPath( wtbfullname ) );
                 }
                 else {
                     dir = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
