@@ -21,13 +21,13 @@ namespace Tests
         {
             using (WettbewerbFixture f = new WettbewerbFixture())
             {
-                // alte Jury-DB: BILDER ohne PRAEMIE_ID, alte Jurytabellen (nicht gelesene Spalten heißen X..) und WERTUNGEN
+                // alte Jury-DB (BILDER erst noch mit, dann ohne PRAEMIE_ID), alte Jurytabellen (nicht gelesene Spalten heißen X..) und WERTUNGEN
                 // mit "w;w;w#w;w;w" je Durchgang; Gruppe 7 = Gruppe A Erwachsene (Werke 1-4), Runde 2 ab Summe 15
                 string db = Path.Combine(f.Ordner, "Bilder.db");
                 using (SQLiteConnection con = new SQLiteConnection("Data Source=" + db))
                 {
                     con.Open();
-                    new SQLiteCommand("drop table WERTE; drop table JURYGROUPS; drop table JURYLOOPS; alter table BILDER drop column PRAEMIE_ID; " +
+                    new SQLiteCommand("drop table WERTE; drop table JURYGROUPS; drop table JURYLOOPS; " +
                         "CREATE TABLE JURYGROUPS(JURY_ID integer PRIMARY KEY, X1, X2, JURY_AUTGRP integer, X4, X5, JURY_GROUPID text); " +
                         "CREATE TABLE JURYLOOPS(LOOP_ID integer PRIMARY KEY, LOOP_NR integer, JURY_ID integer, X3, LOOP_MIN_SUMME integer, LOOP_MIN_WERTUNG integer); " +
                         "CREATE TABLE WERTUNGEN(BILD_ID integer, JURY_ID integer, STARTNR integer, X3, PRAEMIE_ID integer, WERTE text); " +
@@ -51,6 +51,10 @@ namespace Tests
                     feld("tabellen").SetValue(form, new List<string>());
                     aufruf("checkDB");
                     form.Show();
+                    // BILDER hat PRAEMIE_ID schon: Abbruch mit Meldung und normalem Mauszeiger; danach ohne die Spalte
+                    Assert.Contains("PRAEMIE_ID", MainWindowTests.MitDialogen(() => aufruf("JuryaltToJuryneu")).Single());
+                    Assert.Equal(Cursors.Default, form.Cursor);
+                    ((WTBSQLite)feld("sqlite").GetValue(form)).executeCommand("drop table WERTE; alter table BILDER drop column PRAEMIE_ID");
                     // jede MessageBox ("Fertig" am Ende, sonst Fehlertexte) merken und schließen
                     meldungen = MainWindowTests.MitDialogen(() =>
                     {
@@ -62,6 +66,10 @@ namespace Tests
                 }
                 Assert.Equal(new[] { "Fertig" }, meldungen);
                 Assert.True(File.Exists(Path.Combine(f.Ordner, "_oldBilder.db")));
+                // abgebrochene Ordnerwahl: das Formular schließt sich beim Öffnen wieder
+                WTBConvert abbruch = null;
+                MainWindowTests.MitDialogen(() => { abbruch = new WTBConvert(); abbruch.Show(); Application.DoEvents(); });
+                Assert.True(abbruch.IsDisposed);
 
                 f.Wtb.oeffnen(f.Ordner, f.Taldeno);
                 Assert.Equal("BILDER JURYGROUPS JURYLOOPS WERTE", string.Join(" ", f.Wtb.Sqlite.executeQuery(

@@ -27,8 +27,10 @@ namespace MelleNor.forms
             FolderBrowserDialog fd = new FolderBrowserDialog();
             fd.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             fd.Description = "Ordner mit Wettbewerbsdaten auswählen...";
+            // ohne Wettbewerbsordner gibt es nichts zu konvertieren: das Formular schließt sich beim Öffnen gleich wieder
             if (fd.ShowDialog() == DialogResult.Cancel)
             {
+                this.Load += delegate { this.Close(); };
                 return;
             }
             labelInfo.Text = "";
@@ -36,6 +38,7 @@ namespace MelleNor.forms
             if (!System.IO.File.Exists(dbfile))
             {
                 System.Windows.Forms.MessageBox.Show(fd.SelectedPath + " ist kein gültiger Wettbewerbsordner!");
+                this.Load += delegate { this.Close(); };
                 return;
             }
             sqlite = new WTBSQLite(dbfile);
@@ -108,6 +111,7 @@ namespace MelleNor.forms
                 }
                 catch (Exception e)
                 {
+                    this.Cursor = System.Windows.Forms.Cursors.Default;
                     System.Windows.Forms.MessageBox.Show(e.ToString());
                     return;
                 }
