@@ -165,6 +165,8 @@ namespace Tests
                 using (PrintformEtiketten etiketten = hf.OwnedForms.OfType<PrintformEtiketten>().Single())
                 {
                     Assert.Equal(2, ((CheckedListBox)etiketten.Controls.Find("checkedListBox", true)[0]).Items.Count);
+                    // ohne gewählte Gruppe genau eine Meldung
+                    Assert.Equal(new[] { "Es sind keine Etiketten zu Drucken." }, MitDialogen(((Button)etiketten.Controls.Find("btnPrint", true)[0]).PerformClick));
                 }
             }
         }

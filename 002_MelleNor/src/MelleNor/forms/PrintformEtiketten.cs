@@ -92,11 +92,6 @@ namespace MelleNor.forms
                         }
                     }
                 }
-                if (elist.Count == 0)
-                {
-                    MessageBox.Show("Es gibt keine Etiketten zu Drucken");
-                    return;
-                }
             }
             catch (Exception ex) { throw ex; }
         }
@@ -111,12 +106,12 @@ namespace MelleNor.forms
                 Brush bb = Brushes.Black;
                 Brush bb1 = Brushes.Red;
                 Brush bb2 = Brushes.DarkRed;
-                SolidBrush brush1 = new SolidBrush(Color.FromArgb(210, 0, 0));
+                using SolidBrush brush1 = new SolidBrush(Color.FromArgb(210, 0, 0));
 
 
-                Font font1 = new Font("Arial", 11, FontStyle.Bold);
-                Font fontT = new Font("Arial", 13, FontStyle.Bold);
-                Font font2 = new Font("Arial", 11, FontStyle.Regular);
+                using Font font1 = new Font("Arial", 11, FontStyle.Bold);
+                using Font fontT = new Font("Arial", 13, FontStyle.Bold);
+                using Font font2 = new Font("Arial", 11, FontStyle.Regular);
 
                 Size logosize = new Size(logo.Width, logo.Height);
 
