@@ -30,7 +30,7 @@ namespace MelleNor.forms.sub
       {
 
         buildInfo( data );
-        FileStream fs = new FileStream( exportfile, FileMode.Create );
+        using FileStream fs = new FileStream( exportfile, FileMode.Create );
         ASCIIEncoding asc = new ASCIIEncoding();
         fs.Write( asc.GetBytes( this.Rtf ), 0, this.Rtf.Length );
         fs.Flush();
