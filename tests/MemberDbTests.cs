@@ -76,6 +76,13 @@ namespace Tests
             Assert.Equal(24, wieder.getGruppeByNr("CH", 2, 4).ID);
             // eine Datenbank, die sich nicht anlegen lässt, meldet der Konstruktor, statt ohne Verbindung weiterzumachen
             Assert.ThrowsAny<Exception>(() => new TALDENOData(Path.Combine(Path.GetDirectoryName(file), "fehlt", "autoren.db"), true));
+            // scheitert das Leeren, erfährt es der Aufrufer
+            using (SQLiteConnection con = new SQLiteConnection("Data Source=" + file))
+            {
+                con.Open();
+                new SQLiteCommand("drop table AUTOREN", con).ExecuteNonQuery();
+            }
+            Assert.ThrowsAny<SQLiteException>(() => wieder.resetDB());
         }
 
         [Fact]
@@ -96,6 +103,18 @@ namespace Tests
             // ein Geburtsdatum in der Zukunft verwirft der Import: ohne Geburtsdatum nie Jugend
             Assert.False(data.getAutorByID(33).hasGeburtstag);
             Assert.False(data.getAutorByID(33).isJugend(new DateTime(2000, 1, 1)));
+            // die Autorenauswahl ohne Jugend-Stichtag zeigt niemanden als Jugend
+            using (Form form = new Form())
+            {
+                AutorSelectCombo auswahl = new AutorSelectCombo(data);
+                form.Controls.Add(auswahl);
+                form.Show();
+                ((ComboBox)auswahl.Controls.Find("comboLand", true)[0]).SelectedItem = "DE";
+                ((ComboBox)auswahl.Controls.Find("comboBeznr", true)[0]).SelectedItem = "06";
+                ((ComboBox)auswahl.Controls.Find("comboAutor", true)[0]).SelectedIndex = 0;
+                Assert.Equal(32, auswahl.akAutor.ID);
+                Assert.False(auswahl.Controls.Find("labelJugend", true)[0].Visible);
+            }
         }
 
         [Fact]
@@ -109,6 +128,14 @@ namespace Tests
             kaputt.Rows.Add(new string('9', 20000));
             string zip = Schreiben(dir, kaputt);
             Assert.Equal("Beim Importieren ist ein Fehler aufgetreten.", Import(data, zip));
+            Assert.False(Directory.Exists(Path.Combine(Path.GetTempPath(), "bswtmp", Path.GetFileNameWithoutExtension(zip))));
+            // abgebrochener Download: Zip und Zielordner werden trotzdem freigegeben
+            string halb = Path.Combine(dir, "halb.zip");
+            byte[] inhalt = File.ReadAllBytes(zip);
+            File.WriteAllBytes(halb, inhalt.Take(inhalt.Length / 2).ToArray());
+            Assert.Equal("Beim Importieren ist ein Fehler aufgetreten.", Import(data, halb));
+            File.Open(halb, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            Assert.False(Directory.Exists(Path.Combine(Path.GetTempPath(), "bswtmp", "halb")));
 
             DataTable land = Tabelle("land"), bezirk = Tabelle("bezirk");
             Zeile(land, "LND_ID", "DE", "LND_NAME", "Deutschland");
@@ -128,8 +155,12 @@ namespace Tests
                 TALDENOAutorGrid grid = new TALDENOAutorGrid();
                 form.Controls.Add(grid);
                 grid.showAutoren(data.getAutorenByLandID("DE"));
-                grid.Sort(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Nummer"), ListSortDirection.Descending);
-                Assert.Equal(new object[] { "DE 06 01 008", "DE 05 03 007" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[grid.SortedColumn.Index].Value));
+                DataGridViewColumn nummer = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Nummer");
+                grid.Sort(nummer, ListSortDirection.Descending);
+                Assert.Equal(new object[] { "DE 06 01 008", "DE 05 03 007" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[nummer.Index].Value));
+                // die nächste Liste folgt der gewählten Sortierung
+                grid.showAutoren(data.getAutorenByLandID("DE"));
+                Assert.Equal(new object[] { "DE 06 01 008", "DE 05 03 007" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[nummer.Index].Value));
             }
         }
 
@@ -163,6 +194,13 @@ namespace Tests
         public void LoeschenEntferntAbhaengigeDaten()
         {
             TALDENOData data = Importiert(out string file);
+            // ein Land, dessen Bezirk inzwischen gelöscht ist: das Löschen scheitert und hält keine Transaktion offen
+            data.saveBezirk(new TALDENOBezirk(Zeile(Tabelle("bezirk"), "BEZ_ID", 14, "BEZ_LND_ID", "AT", "BEZ_NR", 2)));
+            TALDENOLand veraltet = data.getLandByID("AT");
+            data.deleteBezirk(data.getBezirkByID(14));
+            Assert.ThrowsAny<Exception>(() => data.deleteLand(veraltet));
+            data.readTALDENOData();
+            Assert.Equal(new long[] { 33 }, data.getGruppeByID(23).AutorenIDs);
             data.deleteLand(data.getLandByID("AT"));
             Assert.Equal(new[] { "DE" }, data.Laender.Keys);
             // letzte Gruppe des Bezirks: Bezirk weg, Land mit weiterem Bezirk bleibt

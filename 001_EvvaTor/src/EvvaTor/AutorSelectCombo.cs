@@ -19,7 +19,7 @@ namespace EvvaTor
 		private bool updating = false;
 		private WriteToErrolog ERR = EvvaTorDelegates.WriteToErrorLog;
 
-		private DateTime JugendDatum = new DateTime(1,1,1);
+		private DateTime JugendDatum = DateTime.MaxValue;
 
 
 

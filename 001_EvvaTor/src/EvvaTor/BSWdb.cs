@@ -90,6 +90,7 @@ namespace EvvaTor
       }
       catch(Exception e)
       {
+        sqlite.executeCommand("ROLLBACK TRANSACTION LANDDEL");
         throw e;
       }
     }
@@ -167,6 +168,7 @@ namespace EvvaTor
       }
       catch(Exception e)
       {
+        sqlite.executeCommand("ROLLBACK TRANSACTION BEZDEL");
         throw e;
       }
     }

@@ -56,47 +56,53 @@ namespace EvvaTor
           if (!di.Exists)
             di.Create();
           
-          
-          // open zip-file
-          ZipInputStream s = new ZipInputStream(File.OpenRead(f.FullName));
-
-          ZipEntry theEntry;
-          int size = 4096;
-          byte[] data = new byte[size];
-          string basePath = Path.GetFullPath(impdir + "\\");
-          while ((theEntry = s.GetNextEntry()) != null)
+          try
           {
-          string zielDatei = Path.GetFullPath(impdir + "\\" + theEntry.Name);
-          if (!zielDatei.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
-            continue;
-          FileStream streamWriter = File.Create(zielDatei);
-              while ((size = s.Read(data, 0, data.Length)) > 0)
-                streamWriter.Write(data, 0, size);
-              streamWriter.Flush();
-              streamWriter.Close();  
-          }
-          s.Close();
-
-          // write data to database
-          foreach (FileInfo fixml in di.GetFiles("*.xml"))
-          {
-            int tabellennr=-1;
-            if (fixml.Name.EndsWith("land.xml"))
-              tabellennr = 1;
-            if (fixml.Name.EndsWith("bezirk.xml"))
-              tabellennr = 2;
-            if (fixml.Name.EndsWith("gruppe.xml"))
-              tabellennr = 3;
-            if (fixml.Name.EndsWith("autor.xml"))
-              tabellennr = 4;
-            if (tabellennr > 0)
+            // open zip-file
+            using (ZipInputStream s = new ZipInputStream(File.OpenRead(f.FullName)))
             {
-              taldenoData.bswdb.importXml(fixml.FullName, tabellennr);
-              tabellennr=0;
+              ZipEntry theEntry;
+              int size = 4096;
+              byte[] data = new byte[size];
+              string basePath = Path.GetFullPath(impdir + "\\");
+              while ((theEntry = s.GetNextEntry()) != null)
+              {
+                string zielDatei = Path.GetFullPath(impdir + "\\" + theEntry.Name);
+                if (!zielDatei.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
+                  continue;
+                using (FileStream streamWriter = File.Create(zielDatei))
+                {
+                  while ((size = s.Read(data, 0, data.Length)) > 0)
+                    streamWriter.Write(data, 0, size);
+                  streamWriter.Flush();
+                }
+              }
+            }
+
+            // write data to database
+            foreach (FileInfo fixml in di.GetFiles("*.xml"))
+            {
+              int tabellennr=-1;
+              if (fixml.Name.EndsWith("land.xml"))
+                tabellennr = 1;
+              if (fixml.Name.EndsWith("bezirk.xml"))
+                tabellennr = 2;
+              if (fixml.Name.EndsWith("gruppe.xml"))
+                tabellennr = 3;
+              if (fixml.Name.EndsWith("autor.xml"))
+                tabellennr = 4;
+              if (tabellennr > 0)
+              {
+                taldenoData.bswdb.importXml(fixml.FullName, tabellennr);
+                tabellennr=0;
+              }
             }
           }
-          // delete tmp-dir
-          di.Delete(true);          
+          finally
+          {
+            // delete tmp-dir
+            di.Delete(true);
+          }
         }
         msg = "Import beendet";
 

@@ -52,7 +52,7 @@ namespace EvvaTor
             }
             catch
             {
-                
+                throw;
             }
         }
 
@@ -668,7 +668,8 @@ namespace EvvaTor
                     case "geburtstagasstring":
                         return this.CompareItem<DateTime>(a1.Geburtsdatum, a2.Geburtsdatum);
                     case "bswnummerlesbar":
-                        return a1.TALDENONummer.CompareTo(a2.TALDENONummer);
+                    case "taldenonummerlesbar":
+                        return this.CompareItem<string>(a1.TALDENONummer, a2.TALDENONummer);
                     default:
                         return 0;
                 }
